@@ -1,0 +1,11 @@
+namespace Zalvivia.Enkm2AR.Config.Domain
+{
+	/// <summary>
+	/// Layout used to arrange stations on the canvas.
+	/// </summary>
+	public enum ArrangementModeEnum
+	{
+		Tree,
+		Radial
+	}
+}

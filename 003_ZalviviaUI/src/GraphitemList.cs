@@ -1,0 +1,33 @@
+using System;
+
+namespace Zalvivia.UI {
+    public enum DrawLayer {
+        /// <summary>
+        /// The order of the members is the order of the drawing layers.
+        /// </summary>
+        Background, // Нарисован ногам Фоном
+        Foreground, // Нодам и прочей аттрибутике основной
+        ForegroundSelected, // Нодам и прочей аттрибутике выделенным
+        Text, // Тексту
+        Phantom // Фантомным
+    }
+    public enum GraphItemListAction {
+        Added,
+        Removed
+    }
+
+    public class GraphItemListChangedEventArgs : EventArgs {
+
+        /// <summary>
+        /// Identifies which item was added to or removed from the subitem list.
+        /// </summary>
+        public GraphItemListChangedEventArgs(GraphItemListAction action, GraphItemBase item) {
+            Action = action;
+            Item = item;
+        }
+        public GraphItemListAction Action { get; private set; }
+        public GraphItemBase Item { get; private set; }       
+    }
+
+    public delegate void GraphItemListChangedEventHandler(object sender, GraphItemListChangedEventArgs e);
+}
