@@ -45,12 +45,25 @@ namespace Ixnovio.Utils {
         public int Timeout { get; set; }
 
         private void port_DataReceived(object sender, SerialDataReceivedEventArgs e) {
-            int size = (sender as SerialPort).BytesToRead;
+            lock (readBuf) {
+                takeAvailable();
+            }
+        }
+
+        /// <summary>
+        /// Moves what the port already holds into the ring; called under the lock on readBuf,
+        /// from DataReceived and from Read (Mono never raises DataReceived).
+        /// </summary>
+        private void takeAvailable() {
+            int size = port.IsOpen ? port.BytesToRead : 0;
+            if (size == 0) {
+                return;
+            }
             byte[] buf = new byte[size];
-            (sender as SerialPort).Read(buf, 0, size);
+            size = port.Read(buf, 0, size);
 
             // критическая секция
-            lock (readBuf) {
+            {
                 for (int i = 0; i < size; ++i) {
                     readBuf[end++] = buf[i];
                     if (end >= readBuf.Length) {
@@ -81,11 +94,22 @@ namespace Ixnovio.Utils {
                     }
                 }
 
-                // ждём новых данных
-                if (wait && !receiveEvent.WaitOne(Timeout)) {
-                    // Bytes already copied into buffer by this call stay there, but the caller
-                    // gets no count for them.
-                    throw new TimeoutException();
+                // ждём новых данных, спрашивая и сам порт
+                DateTime deadline = DateTime.Now.AddMilliseconds(Timeout);
+                while (wait) {
+                    int left = (int)(deadline - DateTime.Now).TotalMilliseconds;
+                    if (receiveEvent.WaitOne(Math.Max(0, Math.Min(left, 10)))) {
+                        break;
+                    }
+                    lock (readBuf) {
+                        takeAvailable();
+                        wait = (start == end);
+                    }
+                    if (wait && left <= 0) {
+                        // Bytes already copied into buffer by this call stay there, but the caller
+                        // gets no count for them.
+                        throw new TimeoutException();
+                    }
                 }
 
                 // всё, читаем данные

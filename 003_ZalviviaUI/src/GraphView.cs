@@ -283,13 +283,11 @@ namespace Zalvivia.UI {
             }
             return null;
         }
-        [DllImport("user32.dll", EntryPoint = "GetKeyState")]
-        static extern short winGetKeyState(Keys key);
         /// <summary>
-        /// GetKeyState sets the high bit when the key is down, which makes the returned short
-        /// negative.
+        /// Asks Control.ModifierKeys, which Mono answers too (user32's GetKeyState is not there);
+        /// the view only asks about the Ctrl key.
         /// </summary>
-        static bool isKeyDown(Keys key) { return winGetKeyState(key) < 0; }
+        static bool isKeyDown(Keys key) { return key == Keys.ControlKey && (Control.ModifierKeys & Keys.Control) != 0; }
         void selectSingle(SelectableItem item) {
             ClearSelection();
             item.Selected = true;
@@ -354,7 +352,7 @@ namespace Zalvivia.UI {
             if (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right)
                 return;
             bool leftButton = e.Button == MouseButtons.Left;
-            if (editMode == GraphViewEditMode.Scrolling && leftButton) {
+            if (editMode == GraphViewEditMode.View && leftButton) {
                 mouseOrigin = Control.MousePosition;
                 // AutoScrollPosition reads back negative but must be set with positive values, so
                 // the sign is flipped here before storing.
@@ -428,7 +426,7 @@ namespace Zalvivia.UI {
                             this.Cursor = Cursors.Default;
                         break;
                 }
-            } else if (editMode == GraphViewEditMode.Scrolling)
+            } else if (editMode == GraphViewEditMode.View)
                 switch (editState) {
                     case GraphViewEditState.AboutToScroll:
                         editState = GraphViewEditState.HandScrolling;

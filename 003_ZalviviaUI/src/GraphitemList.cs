@@ -16,18 +16,5 @@ namespace Zalvivia.UI {
         Removed
     }
 
-    public class GraphItemListChangedEventArgs : EventArgs {
-
-        /// <summary>
-        /// Identifies which item was added to or removed from the subitem list.
-        /// </summary>
-        public GraphItemListChangedEventArgs(GraphItemListAction action, GraphItemBase item) {
-            Action = action;
-            Item = item;
-        }
-        public GraphItemListAction Action { get; private set; }
-        public GraphItemBase Item { get; private set; }       
-    }
-
     public delegate void GraphItemListChangedEventHandler(object sender, GraphItemListChangedEventArgs e);
 }

@@ -381,7 +381,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			RemoteSettingsData rsData = (RemoteSettingsData) response.Data;
 			// Only the fields the remote reply carries are overwritten; the rest keep the
 			// defaults.
-			ModemSettings settings = ModemSettings.Default;
+			ModemSettings settings = ModemSettings.Default.Clone();
 			settings.TransmitterPowerKey	= rsData.TransmitterPower;
 			settings.LinkChannel			= rsData.LinkChannel;
 			settings.RadiolinkBaudrate		= baudrateFromEnkm(rsData.RadiolinkBaudrate);

@@ -2,7 +2,6 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic {
     using System;
     using System.Collections.Generic;
 
-    using Zalvivia.Enkm2AR.Config.ApplicationLogic.Converting;
     using Zalvivia.Enkm2AR.Config.Domain;
 
     /// <summary>

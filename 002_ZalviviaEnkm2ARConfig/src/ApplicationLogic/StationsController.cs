@@ -43,11 +43,11 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
                 return;
             }
 
-            if (e.Action == GraphItemListAction.Add)
+            if (e.Action == GraphItemListAction.Added)
             {
                 node.Unlinked += new NodeLinkedEventHandler(node_Unlinked);
             }
-            else if (e.Action == GraphItemListAction.Remove)
+            else if (e.Action == GraphItemListAction.Removed)
             {
                 // Detached on removal so a removed node no longer rebuilds routes when its links
                 // change.

@@ -230,7 +230,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             this.graphModemNet.Cursor = System.Windows.Forms.Cursors.Default;
             this.graphModemNet.Dock = System.Windows.Forms.DockStyle.Fill;
             this.graphModemNet.EditEnabled = false;
-            this.graphModemNet.EditMode = Zalvivia.UI.GraphViewEditMode.Select;
+            this.graphModemNet.EditMode = Zalvivia.UI.GraphViewEditMode.Selecting;
             this.graphModemNet.LabelsVisible = true;
             this.graphModemNet.Location = new System.Drawing.Point(0, 0);
             this.graphModemNet.Name = "graphModemNet";

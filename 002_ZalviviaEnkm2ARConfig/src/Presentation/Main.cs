@@ -611,7 +611,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             view.ShowDialog();
             // An Undefined result means the test produced no verdict, so the previous availability
             // flag and warning are kept.
-            if (ctrl.Result != TestResult.Undefined)
+            if (ctrl.Result != TestResult.NotTested)
             {
                 station.NotAvailable = ctrl.Result == TestResult.NotAvailable;
                 stationsController.GetNode(station.Id).ShowWarning = station.NotAvailable;
@@ -1029,15 +1029,15 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         private void acSelectMode_Update(object sender, Util.ActionUpdateEventArgs e)
         {
             e.Enabled = configsMan.Selected != null && !executing();
-            e.Checked = graphModemNet.EditMode == UI.GraphViewEditMode.Select;
+            e.Checked = graphModemNet.EditMode == UI.GraphViewEditMode.Selecting;
         }
 
         private void acSelectMode_Execute(object sender, EventArgs e)
         {
-            if (graphModemNet.EditMode != UI.GraphViewEditMode.Select)
+            if (graphModemNet.EditMode != UI.GraphViewEditMode.Selecting)
             {
                 editMode = graphModemNet.EditMode;
-                graphModemNet.EditMode = UI.GraphViewEditMode.Select;
+                graphModemNet.EditMode = UI.GraphViewEditMode.Selecting;
             }
             else
             {
@@ -1103,7 +1103,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         private void enable()
         {
             toolcomboCurrentStation.Enabled = true;
-            graphModemNet.EditMode = UI.GraphViewEditMode.Select;
+            graphModemNet.EditMode = UI.GraphViewEditMode.Selecting;
         }
 
         /// <summary>
@@ -1303,7 +1303,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
                 if (configsMan.Selected.Background.ImagePath != null)
                 {
                     graphModemNet.Background.Initialize(
-                        Image.FromFile(Application.StartupPath + "\\img\\" + configsMan.Selected.Background.ImagePath),
+                        Image.FromFile(System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "img"), configsMan.Selected.Background.ImagePath)),
                         configsMan.Selected.Background.Location, 
                         configsMan.Selected.Background.Width, 
                         configsMan.Selected.Background.Height, 

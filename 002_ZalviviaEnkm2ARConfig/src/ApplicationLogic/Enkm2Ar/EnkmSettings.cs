@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Ixnovio.Utils.Type;
 
 namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
 {

@@ -9,9 +9,7 @@ using System.Xml.Serialization;
 
 
 using Zalvivia.Enkm2AR.Config.Domain;
-using Zalvivia.Enkm2AR.Config.Infrastructure;
 using Zalvivia.Enkm2AR.Config.Presentation;
-using Zalvivia.Enkm2AR.Config.Presentation.Route;
 using Zalvivia.Enkm2AR.Config.Properties;
 
 namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing

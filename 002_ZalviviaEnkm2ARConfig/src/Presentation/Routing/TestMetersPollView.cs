@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Zalvivia.Enkm2AR.Config.ApplicationLogic;
 using Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing;
-using Zalvivia.Enkm2AR.Config.ApplicationLogic.Configuration;
 
 namespace Zalvivia.Enkm2AR.Config.Presentation.Routing
 {

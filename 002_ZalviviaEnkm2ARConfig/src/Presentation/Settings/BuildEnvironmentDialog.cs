@@ -3,13 +3,10 @@ using System;
 using System.Windows.Forms;
 
 using Zalvivia.Enkm2AR.Config.Domain;
-using Zalvivia.Enkm2AR.Config.Infrastructure;
 using Zalvivia.Enkm2AR.Config.ApplicationLogic;
 using Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing;
-using Zalvivia.Enkm2AR.Config.Hardware.Modem;
 
 using Zalvivia.Enkm2AR.Config.Presentation;
-using Zalvivia.Enkm2AR.Config.Presentation.Route;
 using Zalvivia.Enkm2AR.Config.Properties;
 
 namespace Zalvivia.Enkm2AR.Config.Presentation.Settings

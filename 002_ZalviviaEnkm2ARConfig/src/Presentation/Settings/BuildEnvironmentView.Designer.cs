@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Zalvivia.Enkm2AR.Config.ApplicationLogic;
 using Zalvivia.Enkm2AR.Config.Domain;
-using Zalvivia.Utils;
-using Zalvivia.Presentation.Bindings;
 using Zalvivia.Enkm2AR.Config.Properties;
 
 namespace Zalvivia.Enkm2AR.Config.Presentation.Settings
