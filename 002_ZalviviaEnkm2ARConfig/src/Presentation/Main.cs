@@ -32,6 +32,19 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
 
         private void initialize()
         {
+            // Mono sizes a tool-strip text box by its text, so an empty one gets no width; the
+            // designed widths are kept as minimums.
+            tooltxtStationId.TextBox.MinimumSize = new Size(50, 0);
+            tooltxtStation.TextBox.MinimumSize = new Size(100, 0);
+            tooltxtFindStations.TextBox.MinimumSize = new Size(168, 0);
+            // Mono's ToolStripPanel stacks the top strips over each other, so they are docked on
+            // the form itself, the menu on top.
+            toolStripContainer.TopToolStripPanel.Controls.Clear();
+            foreach (ToolStrip strip in new ToolStrip[] { toolStripEdit, toolStripMain, menuStrip })
+            {
+                strip.Dock = DockStyle.Top;
+                Controls.Add(strip);
+            }
             // тут без этого почему-то оставался текст о последней операции при запуске
             toollblInfo.Text = string.Empty;
             // The idle handler refreshes the status text from the current selection whenever the

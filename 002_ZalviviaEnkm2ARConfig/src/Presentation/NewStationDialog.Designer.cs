@@ -28,12 +28,12 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             this.stationView.Location = new System.Drawing.Point(12, 12);
             this.stationView.Name = "stationView";
             this.stationView.NewStation = true;
-            this.stationView.Size = new System.Drawing.Size(254, 49);
+            this.stationView.Size = new System.Drawing.Size(300, 49);
             this.stationView.TabIndex = 0;
             // 
             // btnOK
             // 
-            this.btnOK.Location = new System.Drawing.Point(110, 72);
+            this.btnOK.Location = new System.Drawing.Point(156, 72);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 1;
@@ -45,7 +45,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             // 
             this.btnCancel.CausesValidation = false;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(191, 72);
+            this.btnCancel.Location = new System.Drawing.Point(237, 72);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 2;
@@ -58,7 +58,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(278, 107);
+            this.ClientSize = new System.Drawing.Size(324, 107);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.stationView);

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// Drives modal dialogs and message boxes the way a user answers them: each modal form that
+    /// opens is handed to the next answer in the queue; a message box's text is recorded.
+    /// </summary>
+    public static class Ui
+    {
+        static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        static readonly HashSet<Form> seen = new HashSet<Form>();
+        public static readonly List<string> Messages = new List<string>();
+        static System.Windows.Forms.Timer timer;
+
+        /// <summary>Folders the program keeps beside its exe; under the test host that is its folder.</summary>
+        public static void PrepareFolders()
+        {
+            foreach (string dir in new[] { "bush", "img", "routes" })
+                Directory.CreateDirectory(Path.Combine(Application.StartupPath, dir));
+        }
+
+        public static void Answer(Action<Form> answer)
+        {
+            answers.Enqueue(answer);
+            if (timer == null)
+            {
+                timer = new System.Windows.Forms.Timer { Interval = 30 };
+                timer.Tick += delegate { tick(); };
+            }
+            timer.Start();
+        }
+
+        /// <summary>Closes a message box (or any dialog) with the given result.</summary>
+        public static Action<Form> Close(DialogResult result)
+        {
+            return f => f.DialogResult = result;
+        }
+
+        public static void ClearAnswers()
+        {
+            answers.Clear();
+            Messages.Clear();
+        }
+
+        static void tick()
+        {
+            foreach (Form f in new List<Form>(OpenForms()))
+            {
+                if (!f.Modal || !f.Visible || seen.Contains(f))
+                    continue;
+                seen.Add(f);
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                    Messages.Add((string)text.GetValue(f));
+                if (answers.Count > 0)
+                    answers.Dequeue()(f);
+                else
+                    f.DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        /// <summary>Pumps messages until the condition holds or the time runs out.</summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
