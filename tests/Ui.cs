@@ -17,6 +17,39 @@ namespace Tests
         static readonly HashSet<Form> seen = new HashSet<Form>();
         public static readonly List<string> Messages = new List<string>();
         static System.Windows.Forms.Timer timer;
+        static Thread thread;
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>
+        /// Runs a test body on the one thread that owns every window, as the program's own UI
+        /// thread does, and rethrows what it threw.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            lock (work)
+            {
+                if (thread == null)
+                {
+                    thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+                    thread.IsBackground = true;
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                }
+            }
+            Exception error = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                work.Add(() =>
+                {
+                    try { PrepareFolders(); body(); }
+                    catch (Exception e) { error = e; }
+                    finally { answers.Clear(); Messages.Clear(); done.Set(); }
+                });
+                done.WaitOne();
+            }
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
 
         /// <summary>Folders the program keeps beside its exe; under the test host that is its folder.</summary>
         public static void PrepareFolders()
@@ -42,14 +75,9 @@ namespace Tests
             return f => f.DialogResult = result;
         }
 
-        public static void ClearAnswers()
-        {
-            answers.Clear();
-            Messages.Clear();
-        }
-
         static void tick()
         {
+            seen.RemoveWhere(f => !f.Visible);
             foreach (Form f in new List<Form>(OpenForms()))
             {
                 if (!f.Modal || !f.Visible || seen.Contains(f))

@@ -154,8 +154,17 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			cache.Remove(SelectedName);
 			selectedIndex = -1;
 			// Removing the selected item sets SelectedIndex to -1, so SelectedName must not be
-			// read after this.
-			list.Items.Remove(SelectedName);
+			// read after this. Mono raises SelectedIndexChanged for it; the caller detaches the
+			// views itself, so the event is suppressed.
+			suppressSelectedChanged = true;
+			try
+			{
+				list.Items.Remove(SelectedName);
+			}
+			finally
+			{
+				suppressSelectedChanged = false;
+			}
 			if (list.Items.Count == 0)
 				list.Text = string.Empty;
 		}

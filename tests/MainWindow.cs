@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Zalvivia.Enkm2AR.Config.ApplicationLogic;
+using Zalvivia.Enkm2AR.Config.Domain;
+using Zalvivia.Enkm2AR.Config.Presentation;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program's main window as the program opens it, the login cancelled; its controllers
+    /// and actions are reached by their field names.
+    /// </summary>
+    public class MainWindow : IDisposable
+    {
+        public readonly Main Form;
+
+        public MainWindow()
+        {
+            Form = new Main();
+            Ui.Answer(Ui.Close(DialogResult.Cancel));
+            Form.Show();
+            Ui.WaitFor(() => false, 300);
+        }
+
+        public T Get<T>(string field)
+        {
+            return Ui.Field<T>(Form, field);
+        }
+
+        public ConfigsListManager Configs { get { return Get<ConfigsListManager>("configsMan"); } }
+
+        public StationsController Stations { get { return Get<StationsController>("stationsController"); } }
+
+        public Zalvivia.UI.GraphView Graph { get { return Get<Zalvivia.UI.GraphView>("graphModemNet"); } }
+
+        /// <summary>Runs an action as a click on its button does.</summary>
+        public void Execute(string action)
+        {
+            Get<ActionEx>(action).PerformExecute();
+            Ui.WaitFor(() => false, 50);
+        }
+
+        /// <summary>A new configuration with the given stations, selected in the window.</summary>
+        public Enkm2ArConfig NewConfig(string name, params Station[] stations)
+        {
+            Enkm2ArConfig.Delete(name);
+            Configs.New(name);
+            Configs.Select(name);
+            foreach (Station s in stations)
+                Stations.Add(s);
+            return Configs.Selected;
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+        }
+
+        public static Station Station(byte id, bool isBase = false, int x = 100, int y = 100)
+        {
+            return new Station { Id = id, IsBaseStation = isBase, Location = new System.Drawing.Point(x, y) };
+        }
+
+        public static string ConfigFile(string name)
+        {
+            return Path.Combine(Path.Combine(Application.StartupPath, "bush"), name + ".xml");
+        }
+    }
+}
