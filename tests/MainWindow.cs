@@ -41,10 +41,43 @@ namespace Tests
             Ui.WaitFor(() => false, 50);
         }
 
+        /// <summary>A left click on the graph at a point, the pointer moved there first, as the mouse gives it.</summary>
+        public void Click(System.Drawing.Point p)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+            Graph.Focus();
+            raise("OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+            raise("OnMouseDown", e);
+            raise("OnMouseClick", e);
+            raise("OnMouseUp", e);
+            Application.RaiseIdle(EventArgs.Empty);
+        }
+
+        public void DoubleClick()
+        {
+            raise("OnDoubleClick", EventArgs.Empty);
+        }
+
+        void raise(string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Graph, new object[] { e });
+        }
+
+        /// <summary>Calls one of the window's own event handlers.</summary>
+        public void Handle(string handler, object sender, EventArgs e)
+        {
+            typeof(Main).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Form, new object[] { sender, e });
+        }
+
+        /// <summary>Links two stations and gives the link its cost, as the build does.</summary>
+        public void Link(byte id1, byte id2, int cost)
+        {
+            Stations.Link(id1, id2, cost);
+        }
+
         /// <summary>A new configuration with the given stations, selected in the window.</summary>
         public Enkm2ArConfig NewConfig(string name, params Station[] stations)
         {
-            Enkm2ArConfig.Delete(name);
             Configs.New(name);
             Configs.Select(name);
             foreach (Station s in stations)

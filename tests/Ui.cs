@@ -43,7 +43,15 @@ namespace Tests
                 {
                     try { PrepareFolders(); body(); }
                     catch (Exception e) { error = e; }
-                    finally { answers.Clear(); Messages.Clear(); done.Set(); }
+                    finally
+                    {
+                        answers.Clear();
+                        Messages.Clear();
+                        foreach (Form f in new List<Form>(OpenForms()))
+                            f.Close();
+                        seen.Clear();
+                        done.Set();
+                    }
                 });
                 done.WaitOne();
             }
@@ -51,11 +59,28 @@ namespace Tests
                 throw new Exception(error.Message, error);
         }
 
-        /// <summary>Folders the program keeps beside its exe; under the test host that is its folder.</summary>
+        /// <summary>
+        /// Folders the program keeps beside its exe (under the test host, that host's folder),
+        /// with no configurations left from an earlier test.
+        /// </summary>
         public static void PrepareFolders()
         {
             foreach (string dir in new[] { "bush", "img", "routes" })
                 Directory.CreateDirectory(Path.Combine(Application.StartupPath, dir));
+            foreach (string file in Directory.GetFiles(Path.Combine(Application.StartupPath, "bush")))
+                File.Delete(file);
+        }
+
+        /// <summary>Types a file's path into Mono's file dialog and presses its Open button.</summary>
+        public static Action<Form> PickFile(string path)
+        {
+            return f =>
+            {
+                object dialog = Field<object>(f, "owner");
+                FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((ComboBox)name.GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+            };
         }
 
         public static void Answer(Action<Form> answer)
@@ -115,7 +140,13 @@ namespace Tests
 
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
         }
     }
 }

@@ -27,7 +27,8 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (ValidateChildren() && controller.Validate())
+            // The id is checked before the bindings take the typed values.
+            if (controller.Validate() && ValidateChildren())
             {
                 DialogResult = DialogResult.OK;
             }
