@@ -17,6 +17,7 @@ namespace Tests
         static readonly HashSet<Form> seen = new HashSet<Form>();
         public static readonly List<string> Messages = new List<string>();
         static System.Windows.Forms.Timer timer;
+        static Exception answerError;
         static Thread thread;
         static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
 
@@ -41,10 +42,11 @@ namespace Tests
             {
                 work.Add(() =>
                 {
-                    try { PrepareFolders(); body(); }
+                    try { PrepareFolders(); answerError = null; body(); }
                     catch (Exception e) { error = e; }
                     finally
                     {
+                        error = answerError ?? error;
                         answers.Clear();
                         Messages.Clear();
                         foreach (Form f in new List<Form>(OpenForms()))
@@ -111,10 +113,19 @@ namespace Tests
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null)
                     Messages.Add((string)text.GetValue(f));
-                if (answers.Count > 0)
-                    answers.Dequeue()(f);
-                else
+                try
+                {
+                    if (answers.Count > 0)
+                        answers.Dequeue()(f);
+                    else
+                        f.DialogResult = DialogResult.Cancel;
+                }
+                catch (Exception e)
+                {
+                    // A failed check inside a dialog closes it and fails the test afterwards.
+                    answerError = answerError ?? e;
                     f.DialogResult = DialogResult.Cancel;
+                }
             }
         }
 

@@ -7,6 +7,7 @@ using Zalvivia.Enkm2AR.Config.Domain;
 using Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar;
 using Ixnovio.InterfacesBase;
 using System.IO.Ports;
+using System.Net.Sockets;
 using System.Threading;
 
 namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
@@ -18,6 +19,11 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 	public class Enkm2ArSerial : SerialPortIntf
 	{
 		private SerialPortStream spStream;
+		private TcpClient gateway;
+		/// <summary>
+		/// The stream requests go through: spStream, or the gateway connection.
+		/// </summary>
+		private Stream stream;
 		private int maxAttemptsCount;
 
 		public Enkm2ArSerial(SerialSettings settings)
@@ -25,7 +31,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			maxAttemptsCount = 3;
 			// The stream wraps the base serial port, so it must exist before Timeout is assigned
 			// below, as the Timeout setter writes through to it.
-			spStream = new SerialPortStream(serialPort);
+			stream = spStream = new SerialPortStream(serialPort);
 			PortName = settings.Port;
 			BaudRate = settings.Baudrate;
 			StopBits = settings.StopBits == 1 ? System.IO.Ports.StopBits.One : System.IO.Ports.StopBits.Two;
@@ -38,6 +44,102 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			// The port is opened here, so every caller must Close the instance; the static helpers
 			// do this in finally.
 			Open();
+		}
+
+		/// <summary>
+		/// Reaches the modem through an RS-485-to-Ethernet gateway at address:port, which carries
+		/// the same bytes as the serial line.
+		/// </summary>
+		public Enkm2ArSerial(string address, int port, int timeout)
+		{
+			maxAttemptsCount = 3;
+			gateway = new TcpClient();
+			try
+			{
+				gateway.Connect(address, port);
+			}
+			catch(SocketException ex)
+			{
+				gateway.Close();
+				throw new IOException(string.Format("Нет подключения к {0}:{1}.", address, port), ex);
+			}
+			stream = new GatewayStream(gateway.GetStream());
+			ServerAddress = 0;
+			Timeout = timeout;
+		}
+
+		public override void Close()
+		{
+			if(gateway != null)
+				gateway.Close();
+			base.Close();
+		}
+
+		/// <summary>
+		/// The gateway connection read as the serial stream is: Read fills count bytes, and no
+		/// answer in time is a TimeoutException.
+		/// </summary>
+		private class GatewayStream : Stream
+		{
+			private NetworkStream net;
+
+			public GatewayStream(NetworkStream net)
+			{
+				this.net = net;
+			}
+
+			public override int Read(byte[] buffer, int offset, int count)
+			{
+				for(int done = 0; done < count; )
+				{
+					int n;
+					try
+					{
+						n = net.Read(buffer, offset + done, count - done);
+					}
+					catch(IOException ex) when (ex.InnerException is SocketException)
+					{
+						throw new TimeoutException(ex.Message, ex);
+					}
+					if(n == 0)
+						throw new IOException("Соединение закрыто.");
+					done += n;
+				}
+				return count;
+			}
+
+			public override void Write(byte[] buffer, int offset, int count)
+			{
+				net.Write(buffer, offset, count);
+			}
+
+			public override void Flush()
+			{
+			}
+
+			public override bool CanRead { get { return true; } }
+
+			public override bool CanSeek { get { return false; } }
+
+			public override bool CanWrite { get { return true; } }
+
+			public override long Length { get { throw new NotSupportedException(); } }
+
+			public override long Position
+			{
+				get { throw new NotSupportedException(); }
+				set { throw new NotSupportedException(); }
+			}
+
+			public override long Seek(long offset, SeekOrigin origin)
+			{
+				throw new NotSupportedException();
+			}
+
+			public override void SetLength(long value)
+			{
+				throw new NotSupportedException();
+			}
 		}
 
 		public int MaxAttemptsCount
@@ -58,7 +160,10 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			set
 			{
 				timeout = value;
-				spStream.Timeout = value;
+				if(spStream != null)
+					spStream.Timeout = value;
+				if(gateway != null)
+					gateway.ReceiveTimeout = value;
 			}
 		}
 
@@ -75,14 +180,14 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 				{
 					// Every request starts with the two-byte sequence 5, 249, the same one
 					// expected back before a response.
-					spStream.WriteByte(5);
-					spStream.WriteByte(249);
+					stream.WriteByte(5);
+					stream.WriteByte(249);
 
-					request.Write(spStream);
+					request.Write(stream);
 					// ожидание стартовой последовательности от КМ
 					waitForStartSequence();
 					response = new EnkmFrame();
-					response.Read(spStream);
+					response.Read(stream);
 
 					// Short pause after a good response before the next request can be sent.
 					Thread.Sleep(10);
@@ -114,9 +219,9 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			byte b;
 			do
 			{
-				b = (byte) spStream.ReadByte();
+				b = (byte) stream.ReadByte();
 			}
-			while(!(b == 5 && spStream.ReadByte() == 249));
+			while(!(b == 5 && stream.ReadByte() == 249));
 		}
 
 		/// <summary>

@@ -81,11 +81,15 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
         /// 1.
         /// </summary>
         private void testRs485(byte id, Route r)
-        {            
+        {
+            testRoute(id, r, new Enkm2ArSerial(this.config.SerialSettings));
+        }
+
+        private void testRoute(byte id, Route r, Enkm2ArSerial port)
+        {
             List<byte> route = new List<byte>();
             route.Add(this.config.BaseStation.Id);
             route.AddRange(r.Road);            
-            Enkm2ArSerial port = new Enkm2ArSerial(this.config.SerialSettings);
             try
             {
                 port.MaxAttemptsCount = 1;
@@ -124,8 +128,13 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
             ControllerBase.forEachRoute(this.config, this.station.Id, this.testTcpIp);
         }
 
+        /// <summary>
+        /// The same test as testRs485, through the gateway stored by TestTcpIp.
+        /// </summary>
         private void testTcpIp(byte id, Route r)
         {
+            TestLinkSettings settings = AppConfig.TestLinkSettings;
+            testRoute(id, r, new Enkm2ArSerial(settings.IpAddress, settings.Port, this.config.SerialSettings.Timeout));
         }
 
 
