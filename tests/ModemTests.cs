@@ -259,6 +259,7 @@ namespace Tests
                         w.Click(w.Stations.GetNode(id).Location);
                         Ui.Answer(view =>
                         {
+                            Ui.Field<RadioButton>(view, "rbtnRs485").Checked = true;
                             Ui.Field<Button>(view, "btnTest").PerformClick();
                             Assert.StartsWith(id == 2 ? "Связь есть." : "Связь отсутствует:", Ui.Field<Label>(view, "lblResult").Text);
                             view.Close();

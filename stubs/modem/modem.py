@@ -192,7 +192,10 @@ def main():
     if tcp_port:
         server = socket.socket()
         server.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
-        server.bind(("127.0.0.1", tcp_port))
+        try:
+            server.bind(("127.0.0.1", tcp_port))
+        except OSError as e:
+            sys.exit("modem stand-in: TCP port %d: %s" % (tcp_port, e))
         server.listen(4)
 
         def accept():
