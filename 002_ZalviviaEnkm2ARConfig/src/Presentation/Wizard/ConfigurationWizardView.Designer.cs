@@ -42,7 +42,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Wizard
             this.modemSettingsView.Controller = null;
             this.modemSettingsView.Location = new System.Drawing.Point(12, 12);
             this.modemSettingsView.Name = "modemSettingsView";
-            this.modemSettingsView.Size = new System.Drawing.Size(284, 221);
+            this.modemSettingsView.Size = new System.Drawing.Size(376, 260);
             this.modemSettingsView.TabIndex = 1;
             this.modemSettingsView.Visible = false;
             // 
@@ -51,7 +51,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Wizard
             this.buildEnvironmentView.Controller = null;
             this.buildEnvironmentView.Location = new System.Drawing.Point(12, 12);
             this.buildEnvironmentView.Name = "buildEnvironmentView";
-            this.buildEnvironmentView.Size = new System.Drawing.Size(265, 218);
+            this.buildEnvironmentView.Size = new System.Drawing.Size(376, 260);
             this.buildEnvironmentView.TabIndex = 2;
             this.buildEnvironmentView.Visible = false;
             // 
@@ -62,15 +62,15 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Wizard
             this.panel.Controls.Add(this.btnFinish);
             this.panel.Controls.Add(this.btnCancel);
             this.panel.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panel.Location = new System.Drawing.Point(0, 250);
+            this.panel.Location = new System.Drawing.Point(0, 280);
             this.panel.Name = "panel";
-            this.panel.Size = new System.Drawing.Size(330, 39);
+            this.panel.Size = new System.Drawing.Size(400, 39);
             this.panel.TabIndex = 3;
             // 
             // btnBack
             // 
             this.btnBack.CausesValidation = false;
-            this.btnBack.Location = new System.Drawing.Point(12, 8);
+            this.btnBack.Location = new System.Drawing.Point(82, 8);
             this.btnBack.Name = "btnBack";
             this.btnBack.Size = new System.Drawing.Size(72, 23);
             this.btnBack.TabIndex = 0;
@@ -80,7 +80,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Wizard
             // 
             // btnNext
             // 
-            this.btnNext.Location = new System.Drawing.Point(90, 8);
+            this.btnNext.Location = new System.Drawing.Point(160, 8);
             this.btnNext.Name = "btnNext";
             this.btnNext.Size = new System.Drawing.Size(72, 23);
             this.btnNext.TabIndex = 1;
@@ -90,7 +90,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Wizard
             // 
             // btnFinish
             // 
-            this.btnFinish.Location = new System.Drawing.Point(168, 8);
+            this.btnFinish.Location = new System.Drawing.Point(238, 8);
             this.btnFinish.Name = "btnFinish";
             this.btnFinish.Size = new System.Drawing.Size(72, 23);
             this.btnFinish.TabIndex = 2;
@@ -102,7 +102,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Wizard
             // 
             this.btnCancel.CausesValidation = false;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(246, 8);
+            this.btnCancel.Location = new System.Drawing.Point(316, 8);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(72, 23);
             this.btnCancel.TabIndex = 3;
@@ -114,7 +114,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Wizard
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(330, 289);
+            this.ClientSize = new System.Drawing.Size(400, 319);
             this.Controls.Add(this.nameSerialSettingsView);
             this.Controls.Add(this.modemSettingsView);
             this.Controls.Add(this.buildEnvironmentView);
