@@ -411,6 +411,7 @@ namespace Tests
                 using (MainWindow w = new MainWindow())
                 {
                     Enkm2ArConfig config = modemConfig(w, "stop");
+                    config.BuildEnvironmentSettings.AddressList = Enumerable.Range(0, 256).Select(i => (byte)i).ToList();
                     config.BuildEnvironmentSettings.ScanLevel = 3;
                     Ui.Answer(Ui.Close(DialogResult.OK));
                     w.Execute("acBuildEnvironment");
