@@ -25,57 +25,63 @@ namespace Tests
         [Fact]
         public void NodesLinkSelectAndDrag()
         {
-            MouseGraphView view = new MouseGraphView { Size = new Size(600, 400) };
-            GraphNode a = node(view, 50, 50), b = node(view, 200, 50), c = node(view, 300, 200);
-            Assert.Equal(3, view.Nodes.Count);
+            Ui.Run(() =>
+            {
+                MouseGraphView view = new MouseGraphView { Size = new Size(600, 400) };
+                GraphNode a = node(view, 50, 50), b = node(view, 200, 50), c = node(view, 300, 200);
+                Assert.Equal(3, view.Nodes.Count);
 
-            int linked = 0;
-            view.UserLinking += (s, e) => linked++;
-            view.EditMode = GraphViewEditMode.Linking;
-            view.Click(50, 50);
-            view.Click(200, 50);
-            Assert.Equal(1, linked);
-            Assert.True(a.IsLinkedWith(b) && b.IsLinkedWith(a));
-            Assert.NotNull(view.GetLink(b, a));
+                int linked = 0;
+                view.UserLinking += (s, e) => linked++;
+                view.EditMode = GraphViewEditMode.Linking;
+                view.Click(50, 50);
+                view.Click(200, 50);
+                Assert.Equal(1, linked);
+                Assert.True(a.IsLinkedWith(b) && b.IsLinkedWith(a));
+                Assert.NotNull(view.GetLink(b, a));
 
-            view.EditMode = GraphViewEditMode.Selecting;
-            view.Click(300, 200);
-            Assert.Same(c, view.Selected);
-            view.Press(300, 200);
-            view.Move(320, 210);
-            view.Move(340, 230);
-            view.Release(340, 230);
-            Assert.Equal(new Point(340, 230), c.Location);
+                view.EditMode = GraphViewEditMode.Selecting;
+                view.Click(300, 200);
+                Assert.Same(c, view.Selected);
+                view.Press(300, 200);
+                view.Move(320, 210);
+                view.Move(340, 230);
+                view.Release(340, 230);
+                Assert.Equal(new Point(340, 230), c.Location);
 
-            view.Click(500, 350);
-            Assert.Null(view.Selected);
-            view.SelectAllNodes();
-            Assert.Equal(3, view.SelectedNodes.Count);
+                view.Click(500, 350);
+                Assert.Null(view.Selected);
+                view.SelectAllNodes();
+                Assert.Equal(3, view.SelectedNodes.Count);
 
-            a.LabelText = "метка";
-            Assert.Equal("метка", a.LabelText);
-            Point label = a.LabelLocation;
-            a.Location = new Point(60, 70);
-            Assert.Equal(new Point(label.X + 10, label.Y + 20), a.LabelLocation);
-            view.LabelsVisible = false;
-            Assert.False(view.LabelsVisible);
+                a.LabelText = "метка";
+                Assert.Equal("метка", a.LabelText);
+                Point label = a.LabelLocation;
+                a.Location = new Point(60, 70);
+                Assert.Equal(new Point(label.X + 10, label.Y + 20), a.LabelLocation);
+                view.LabelsVisible = false;
+                Assert.False(view.LabelsVisible);
+            });
         }
 
         [Fact]
         public void RemovingNodeRemovesItsLinks()
         {
-            GraphView view = new GraphView();
-            GraphNode a = node(view, 50, 50), b = node(view, 200, 50), c = node(view, 300, 50);
-            a.LinkTo(b);
-            b.LinkTo(c);
-            a.LinkTo(c);
-            view.Nodes.Remove(b);
-            Assert.Null(view.GetLink(a, b));
-            Assert.Null(view.GetLink(b, c));
-            Assert.NotNull(view.GetLink(a, c));
-            a.Unlink(c);
-            Assert.Null(view.GetLink(a, c));
-            Assert.False(c.IsLinkedWith(a));
+            Ui.Run(() =>
+            {
+                GraphView view = new GraphView();
+                GraphNode a = node(view, 50, 50), b = node(view, 200, 50), c = node(view, 300, 50);
+                a.LinkTo(b);
+                b.LinkTo(c);
+                a.LinkTo(c);
+                view.Nodes.Remove(b);
+                Assert.Null(view.GetLink(a, b));
+                Assert.Null(view.GetLink(b, c));
+                Assert.NotNull(view.GetLink(a, c));
+                a.Unlink(c);
+                Assert.Null(view.GetLink(a, c));
+                Assert.False(c.IsLinkedWith(a));
+            });
         }
     }
 }

@@ -101,10 +101,13 @@ namespace Tests
         [Fact]
         public void DropDownListEditorReturnsPickedItem()
         {
-            ColorEditor editor = new ColorEditor();
-            Assert.Equal(System.Drawing.Design.UITypeEditorEditStyle.DropDown, editor.GetEditStyle(null));
-            Assert.Equal("blue", editor.EditValue(null, new PickingService { Pick = 2 }, "green"));
-            Assert.Null(editor.EditValue(null, new PickingService { Pick = -1 }, "green"));
+            Ui.Run(() =>
+            {
+                ColorEditor editor = new ColorEditor();
+                Assert.Equal(System.Drawing.Design.UITypeEditorEditStyle.DropDown, editor.GetEditStyle(null));
+                Assert.Equal("blue", editor.EditValue(null, new PickingService { Pick = 2 }, "green"));
+                Assert.Null(editor.EditValue(null, new PickingService { Pick = -1 }, "green"));
+            });
         }
 
         [Fact]
@@ -119,27 +122,30 @@ namespace Tests
         [Fact]
         public void ESActionDrivesItemsAndExecutes()
         {
-            ESAction action = new ESAction();
-            ToolStrip strip = new ToolStrip();
-            ToolStripButton button = new ToolStripButton();
-            strip.Items.Add(button);
-            action.Associate(button, button);
-            bool allowed = true;
-            int executed = 0;
-            action.Update += (s, e) => { e.Enabled = allowed; e.Checked = true; };
-            action.Execute += (s, e) => executed++;
+            Ui.Run(() =>
+            {
+                ESAction action = new ESAction();
+                ToolStrip strip = new ToolStrip();
+                ToolStripButton button = new ToolStripButton();
+                strip.Items.Add(button);
+                action.Associate(button, button);
+                bool allowed = true;
+                int executed = 0;
+                action.Update += (s, e) => { e.Enabled = allowed; e.Checked = true; };
+                action.Execute += (s, e) => executed++;
 
-            button.PerformClick();
-            Assert.Equal(1, executed);
-            Assert.True(action.Enabled);
-            Assert.True(button.Enabled);
-            Assert.True(button.Checked);
+                button.PerformClick();
+                Assert.Equal(1, executed);
+                Assert.True(action.Enabled);
+                Assert.True(button.Enabled);
+                Assert.True(button.Checked);
 
-            allowed = false;
-            Application.RaiseIdle(EventArgs.Empty);
-            Assert.False(button.Enabled);
-            action.PerformExecute();
-            Assert.Equal(2, executed);
+                allowed = false;
+                Application.RaiseIdle(EventArgs.Empty);
+                Assert.False(button.Enabled);
+                action.PerformExecute();
+                Assert.Equal(2, executed);
+            });
         }
     }
 }
