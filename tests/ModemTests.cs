@@ -404,6 +404,28 @@ namespace Tests
         }
 
         [Fact]
+        public void StopEndsALongActionOfTheMainWindow()
+        {
+            Ui.Run(() =>
+            {
+                using (MainWindow w = new MainWindow())
+                {
+                    Enkm2ArConfig config = modemConfig(w, "stop");
+                    config.BuildEnvironmentSettings.AddressList = Enumerable.Range(0, 256).Select(i => (byte)i).ToList();
+                    config.BuildEnvironmentSettings.ScanLevel = 3;
+                    Ui.Answer(Ui.Close(DialogResult.OK));
+                    w.Execute("acBuildEnvironment");
+                    Ui.WaitFor(() => false, 300);
+                    Assert.True(w.Get<IProlongedActionExecutor>("executor").Working);
+                    w.Execute("acStop");
+                    finish(w);
+                    Assert.True(w.Graph.EditEnabled && w.Graph.EditMode == Zalvivia.UI.GraphViewEditMode.Selecting);
+                    Assert.True(config.Stations.Count < 4);
+                }
+            });
+        }
+
+        [Fact]
         public void SerialPortIntfOpensConfiguresAndCloses()
         {
             SerialPortIntf intf = new SerialPortIntf { PortName = port };
