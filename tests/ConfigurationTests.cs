@@ -120,5 +120,33 @@ namespace Tests
                 }
             });
         }
+
+        [Fact]
+        public void WriteFirmwareStartsTheBootLoaderBesideTheProgram()
+        {
+            Ui.Run(() =>
+            {
+                string loader = Path.Combine(Application.StartupPath, "BootLoader.exe");
+                string started = Path.Combine(Path.GetTempPath(), "bootloader-started");
+                File.Delete(started);
+                // A copy of an executable keeps its mode when its text is replaced.
+                File.Copy("/bin/true", loader, true);
+                File.WriteAllText(loader, "#!/bin/sh\ntouch " + started + "\n");
+                try
+                {
+                    using (MainWindow w = new MainWindow())
+                    {
+                        Application.RaiseIdle(EventArgs.Empty);
+                        Assert.False(w.Get<ActionEx>("acWriteFirmware").Enabled);
+                        w.Handle("acWriteFirmware_Execute", null, EventArgs.Empty);
+                        Assert.True(Ui.WaitFor(() => File.Exists(started), 5000));
+                    }
+                }
+                finally
+                {
+                    File.Delete(loader);
+                }
+            });
+        }
     }
 }
