@@ -63,20 +63,18 @@ namespace Ixnovio.Utils {
             size = port.Read(buf, 0, size);
 
             // критическая секция
-            {
-                for (int i = 0; i < size; ++i) {
-                    readBuf[end++] = buf[i];
-                    if (end >= readBuf.Length) {
-                        end = 0;
-                    }
-                    // Writing stops one slot before start, so the ring holds at most 4095 bytes;
-                    // the rest of this chunk is dropped.
-                    if ((end + 1) % readBuf.Length == start) {
-                        break;
-                    }
+            for (int i = 0; i < size; ++i) {
+                readBuf[end++] = buf[i];
+                if (end >= readBuf.Length) {
+                    end = 0;
                 }
-                receiveEvent.Set();
+                // Writing stops one slot before start, so the ring holds at most 4095 bytes;
+                // the rest of this chunk is dropped.
+                if ((end + 1) % readBuf.Length == start) {
+                    break;
+                }
             }
+            receiveEvent.Set();
         }
 
         public override int Read(byte[] buffer, int offset, int count) {

@@ -75,16 +75,16 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
             }
         }
 
-        /// <summary>
-        /// Each route gets up to three single-attempt scans. After three misses a TimeoutException
-        /// is thrown. On success attemptsMade counts the successful try, so a first-try hit gives
-        /// 1.
-        /// </summary>
         private void testRs485(byte id, Route r)
         {
             testRoute(id, r, new Enkm2ArSerial(this.config.SerialSettings));
         }
 
+        /// <summary>
+        /// Each route gets up to three single-attempt scans. After three misses a TimeoutException
+        /// is thrown. On success attemptsMade counts the successful try, so a first-try hit gives
+        /// 1.
+        /// </summary>
         private void testRoute(byte id, Route r, Enkm2ArSerial port)
         {
             List<byte> route = new List<byte>();
