@@ -28,6 +28,8 @@ namespace Tests
                 using (MainWindow w = new MainWindow())
                 {
                     w.NewConfig("start", MainWindow.Station(1, true));
+                    w.Click(new System.Drawing.Point(100, 100));
+                    w.Click(new System.Drawing.Point(500, 350));
                     w.Execute("acShowHideLabels");
                     Assert.False(w.Graph.LabelsVisible);
                 }

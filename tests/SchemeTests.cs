@@ -49,6 +49,7 @@ namespace Tests
                         foreach (string refused in new[] { "1", "0", "300", "x" })
                         {
                             id.Text = refused;
+                            dialog.ValidateChildren();
                             Ui.Field<Button>(dialog, "btnOK").PerformClick();
                             Assert.Equal(DialogResult.None, dialog.DialogResult);
                         }
@@ -166,24 +167,24 @@ namespace Tests
                 using (MainWindow w = new MainWindow())
                 {
                     Enkm2ArConfig config = triangle(w, "edit");
-                    w.Click(w.Stations.GetNode(2).Location);
+                    foreach (byte selected in new byte[] { 3, 1, 2 })
+                        w.Click(w.Stations.GetNode(selected).Location);
                     ToolStripTextBox id = w.Get<ToolStripTextBox>("tooltxtStationId");
                     ToolStripTextBox description = w.Get<ToolStripTextBox>("tooltxtStation");
                     Assert.Equal("2", id.Text);
 
                     id.Text = "3";
-                    System.ComponentModel.CancelEventArgs check = new System.ComponentModel.CancelEventArgs();
-                    w.Handle("tooltxtStationId_Validating", id, check);
-                    Assert.True(check.Cancel);
+                    w.Handle("station_KeyUp", id, new KeyEventArgs(Keys.Enter));
+                    Assert.Equal(new byte[] { 1, 2, 3 }, config.Stations.Select(s => s.Id));
                     w.Handle("station_KeyUp", id, new KeyEventArgs(Keys.Escape));
                     Assert.Equal("2", id.Text);
 
                     id.Text = "9";
-                    check = new System.ComponentModel.CancelEventArgs();
-                    w.Handle("tooltxtStationId_Validating", id, check);
-                    Assert.False(check.Cancel);
+                    w.Handle("station_KeyUp", id, new KeyEventArgs(Keys.Enter));
                     description.Text = "Котельная";
-                    w.Handle("tooltxtStation_Validating", description, new System.ComponentModel.CancelEventArgs());
+                    w.Handle("station_KeyUp", description, new KeyEventArgs(Keys.Enter));
+                    Assert.Equal(new byte[] { 1, 9, 3 }, config.Stations.Select(s => s.Id));
+                    Assert.Null(config.Stations[2].Description);
                     Station station = config.Stations[1];
                     Assert.Equal(9, station.Id);
                     Assert.Equal("Котельная", station.Description);
@@ -191,6 +192,22 @@ namespace Tests
                     Assert.Equal("Котельная", w.Stations.GetNode(9).LabelText);
                     Assert.Contains(config.Stations[2].Siblings, s => s.Id == 9);
                     Assert.Equal("9 (10)", route(config, 9, false));
+                }
+            });
+        }
+
+        [Fact]
+        public void SelectingAnotherStationLeavesTheFirstAsItWas()
+        {
+            Ui.Run(() =>
+            {
+                using (MainWindow w = new MainWindow())
+                {
+                    Enkm2ArConfig config = triangle(w, "reselect");
+                    w.Click(w.Stations.GetNode(3).Location);
+                    w.Click(w.Stations.GetNode(2).Location);
+                    Assert.True(w.Form.ValidateChildren());
+                    Assert.Equal(new byte[] { 1, 2, 3 }, config.Stations.Select(s => s.Id));
                 }
             });
         }

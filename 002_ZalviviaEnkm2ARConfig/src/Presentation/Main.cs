@@ -1802,7 +1802,8 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
 
         /// <summary>
         /// Only the "Id" and "Description" properties have a text box. Any other name is ignored,
-        /// and its box stays read-only.
+        /// and its box stays read-only. The binding only shows the value: the controller applies
+        /// an accepted one (under Mono a cleared binding would still write into its old station).
         /// </summary>
         public void Bind(object source, string name)
         {
@@ -1817,7 +1818,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             }
             if (txt != null)
             {
-                txt.DataBindings.Add("Text", source, name);
+                txt.DataBindings.Add("Text", source, name, false, DataSourceUpdateMode.Never);
                 txt.ReadOnly = false;
             }
         }

@@ -20,13 +20,14 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         #region IView members
         /// <summary>
         /// Only "Id", "Description" and "IsBaseStation" are handled; any other name is ignored.
-        /// Binding a field also makes it editable.
+        /// Binding a field also makes it editable. The id binding only shows the value: the
+        /// controller applies an accepted id.
         /// </summary>
         public void Bind(object source, string name)
         {
             if (name == "Id")
             {
-                textModemId.DataBindings.Add("Text", source, "Id");
+                textModemId.DataBindings.Add("Text", source, "Id", false, DataSourceUpdateMode.Never);
                 textModemId.ReadOnly = false;
                 return;
             }
