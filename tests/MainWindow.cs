@@ -45,7 +45,6 @@ namespace Tests
         public void Click(System.Drawing.Point p)
         {
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
-            Graph.Focus();
             raise("OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
             raise("OnMouseDown", e);
             raise("OnMouseClick", e);

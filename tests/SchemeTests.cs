@@ -78,7 +78,10 @@ namespace Tests
                     Assert.Equal("2 (10)", route(config, 2, false));
                     w.Click(middle(w.Graph.GetLink(w.Stations.GetNode(1), w.Stations.GetNode(2))));
                     Assert.NotNull(w.Graph.SelectedLink);
-                    w.Graph.Focus();
+                    Ui.Answer(Ui.Close(DialogResult.Cancel));
+                    w.Execute("acDelete");
+                    Assert.NotNull(w.Graph.GetLink(w.Stations.GetNode(1), w.Stations.GetNode(2)));
+                    w.Click(middle(w.Graph.GetLink(w.Stations.GetNode(1), w.Stations.GetNode(2))));
                     Ui.Answer(Ui.Close(DialogResult.OK));
                     w.Execute("acDelete");
                     Assert.Null(w.Graph.GetLink(w.Stations.GetNode(1), w.Stations.GetNode(2)));
@@ -149,6 +152,7 @@ namespace Tests
 
                     w.Execute("acFindStations");
                     ToolStripTextBox find = w.Get<ToolStripTextBox>("tooltxtFindStations");
+                    Assert.True(find.Focused);
                     find.Text = "школ";
                     Assert.Equal(new byte[] { 2, 3 }, w.Graph.SelectedNodes.Cast<StationNode>().Select(n => n.Station.Id).OrderBy(x => x));
                     find.Text = "школа 2";
@@ -279,7 +283,9 @@ namespace Tests
                     Assert.Equal("3-2 (30)", route(config, 2, false));
 
                     w.Execute("acMakeRoute");
+                    w.Get<ToolStripTextBox>("tooltxtStation").Focus();
                     w.Click(w.Stations.GetNode(2).Location);
+                    Assert.True(w.Graph.Focused);
                     w.Handle("graphModemNet_KeyUp", w.Graph, new KeyEventArgs(Keys.Escape));
                     Assert.False(w.Get<Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing.RoutesMaker>("routesMaker").Active);
                     Assert.Equal("3-2 (30)", route(config, 2, false));

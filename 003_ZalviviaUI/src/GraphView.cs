@@ -347,6 +347,9 @@ namespace Zalvivia.UI {
             return r;
         }
         void GraphView_MouseDown(object sender, MouseEventArgs e) {
+            // A click focuses the view, as on Windows; Mono gives a clicked control the focus
+            // only while its form already holds it.
+            Focus();
             if (!enabled)
                 return;
             if (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right)

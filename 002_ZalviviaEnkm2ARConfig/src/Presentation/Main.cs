@@ -664,7 +664,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
                 {
                     graphModemNet.ClearSelection();
                     tooltxtFindStations.Clear();
-                    tooltxtFindStations.TextBox.Select();
+                    tooltxtFindStations.TextBox.Focus();
                 }
             }
         }
