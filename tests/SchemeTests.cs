@@ -93,6 +93,11 @@ namespace Tests
                     Assert.DoesNotContain(config.Stations, s => s.Id == 3);
                     Assert.Null(route(config, 2, false));
                     Assert.Empty(config.Stations.Single(s => s.Id == 2).Siblings);
+
+                    w.Click(w.Stations.GetNode(1).Location);
+                    Ui.Answer(Ui.Close(DialogResult.OK));
+                    w.Execute("acDelete");
+                    Assert.Null(config.Routes);
                 }
             });
         }
@@ -263,6 +268,22 @@ namespace Tests
                     Assert.Equal("3 (30)", route(config, 3, false));
                     Assert.Equal("2-3 (10)", route(config, 3, true));
                     Assert.Contains("Расчет маршрутов выполнен.", Ui.Messages);
+                }
+            });
+        }
+
+        [Fact]
+        public void RoutesStayWithTheConfigurationLeft()
+        {
+            Ui.Run(() =>
+            {
+                using (MainWindow w = new MainWindow())
+                {
+                    Enkm2ArConfig config = triangle(w, "kept");
+                    w.NewConfig("away");
+                    Assert.Same(config, w.Configs.Select("kept"));
+                    Assert.Equal("2 (10)", route(config, 2, false));
+                    Assert.Equal("2-3 (10)", route(config, 3, true));
                 }
             });
         }

@@ -54,7 +54,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
                 node.Unlinked -= new NodeLinkedEventHandler(node_Unlinked);
                 
                 // удаление базовой станции
-                if (node.Station.IsBaseStation)
+                if (node.Station.IsBaseStation && config != null)
                 {
                     // Without a base station no route is valid, so both lists are dropped rather
                     // than recalculated.
@@ -141,8 +141,9 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
             {
                 if (config != value)
                 {
-                    // The old nodes are removed before the new config is assigned, so clear()
-                    // never sees a mix of old and new stations.
+                    // The old nodes are removed with no config set, so clear() never sees a mix of
+                    // old and new stations, and the config left keeps its routes.
+                    config = null;
                     clear();
                     config = value;
                     if (config != null)
