@@ -52,6 +52,17 @@ namespace Tests
             Application.RaiseIdle(EventArgs.Empty);
         }
 
+        /// <summary>A left-button drag on the graph, the pointer following it.</summary>
+        public void Drag(System.Drawing.Point from, System.Drawing.Point to)
+        {
+            Cursor.Position = Graph.PointToScreen(from);
+            raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            Cursor.Position = Graph.PointToScreen(to);
+            for (int i = 0; i < 2; i++)
+                raise("OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            raise("OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        }
+
         public void DoubleClick()
         {
             raise("OnDoubleClick", EventArgs.Empty);

@@ -352,36 +352,67 @@ namespace Tests
             });
         }
 
+        /// <summary>A configuration whose background is a 64x48 picture, chosen as the user does.</summary>
+        static Enkm2ArConfig withBackground(MainWindow w, string name)
+        {
+            Enkm2ArConfig config = w.NewConfig(name, MainWindow.Station(1, true, 400, 300));
+            string source = Path.Combine(Path.GetTempPath(), "plan.png");
+            new Bitmap(64, 48).Save(source, System.Drawing.Imaging.ImageFormat.Png);
+            Ui.Answer(Ui.PickFile(source));
+            w.Execute("acSelectBackground");
+            return config;
+        }
+
         [Fact]
-        public void BackgroundIsCopiedKeptInTheConfigAndCleared()
+        public void BackgroundIsCopiedMovedCutBrightenedAndKept()
         {
             Ui.Run(() =>
             {
                 using (MainWindow w = new MainWindow())
                 {
-                    Enkm2ArConfig config = w.NewConfig("background", MainWindow.Station(1, true));
-                    string source = Path.Combine(Path.GetTempPath(), "plan.png");
-                    new Bitmap(64, 48).Save(source, System.Drawing.Imaging.ImageFormat.Png);
-                    Ui.Answer(Ui.PickFile(source));
-                    w.Execute("acSelectBackground");
+                    Enkm2ArConfig config = withBackground(w, "background");
                     Assert.Equal("plan.png", config.Background.ImagePath);
                     Assert.True(File.Exists(Path.Combine(Path.Combine(Application.StartupPath, "img"), "plan.png")));
                     w.Execute("acEditBackground");
                     Assert.True(w.Graph.BackgroundEdit);
-                    w.Graph.Background.Location = new Point(40, 30);
-                    w.Execute("acEditBackground");
+                    w.Drag(new Point(20, 20), new Point(60, 50));
                     Assert.Equal(new Point(40, 30), config.Background.Location);
+                    w.Execute("acCutBackground");
+                    w.Drag(new Point(50, 40), new Point(80, 60));
+                    w.Execute("acCutBackground");
+                    // The cut takes the dashed frame's edge, 2 pixels of pen wider on each side.
+                    Assert.Equal(new Rectangle(8, 8, 34, 24), config.Background.ClipRect);
+                    Assert.Equal(new Point(48, 38), config.Background.Location);
+                    w.Execute("acBrightenBackground");
+                    Form brightness = w.Get<Form>("brightnessScroller");
+                    ((Zalvivia.Enkm2AR.Config.Presentation.BrightnessScroller)brightness).Value = 40;
+                    Assert.Equal(40, config.Background.Brightness);
 
                     w.NewConfig("other");
                     Assert.Null(w.Graph.Background.Image);
+                    Assert.False(brightness.Visible);
                     w.Configs.Select("background");
-                    Assert.NotNull(w.Graph.Background.Image);
-                    Assert.Equal(new Point(40, 30), w.Graph.Background.Location);
+                    Assert.Equal(new Point(48, 38), w.Graph.Background.Location);
+                    Assert.Equal(40, w.Graph.Background.Brightness);
+                }
+            });
+        }
 
+        [Fact]
+        public void ClearedBackgroundStaysClearedAcrossASwitch()
+        {
+            Ui.Run(() =>
+            {
+                using (MainWindow w = new MainWindow())
+                {
+                    Enkm2ArConfig config = withBackground(w, "cleared");
                     Ui.Answer(Ui.Close(DialogResult.OK));
                     w.Execute("acClearBackground");
                     Assert.Null(w.Graph.Background.Image);
-                    Assert.Null(config.Background);
+                    w.NewConfig("other");
+                    w.Configs.Select("cleared");
+                    Assert.Null(w.Graph.Background.Image);
+                    Assert.Null(config.Background.ImagePath);
                 }
             });
         }

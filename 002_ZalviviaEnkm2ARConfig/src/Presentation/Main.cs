@@ -412,11 +412,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             }
             else
             {
-                graphModemNet.ContextMenuStrip = contextMenuStations;
-                if (brightnessScroller != null && brightnessScroller.Visible)
-                {
-                    brightnessScroller.Close();
-                }
+                endEditBackground();
             }
         }
         #endregion
@@ -445,7 +441,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
                 == DialogResult.OK)
             {
                 endEditBackground();
-                configsMan.Selected.Background = null;
+                configsMan.Selected.Background = new Domain.BackgroundSettings();
                 graphModemNet.Background.Image = null;
             }
         }
@@ -503,6 +499,10 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         {
             graphModemNet.BackgroundEdit = false;
             graphModemNet.ContextMenuStrip = contextMenuStations;
+            if (brightnessScroller != null && brightnessScroller.Visible)
+            {
+                brightnessScroller.Close();
+            }
         }
 
         private void graphModemNet_UserLinking(object sender, UI.UserLinkingEventArgs e)
@@ -1337,7 +1337,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             // Every switch leaves editing enabled and background editing closed, whatever state
             // the previous configuration left.
             graphModemNet.EditEnabled = true;
-            graphModemNet.BackgroundEdit = false;
+            endEditBackground();
         }
 
         private void acDeleteBaseStation_Update(object sender, Util.ActionUpdateEventArgs e)
