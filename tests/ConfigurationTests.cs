@@ -72,11 +72,16 @@ namespace Tests
                     Ui.Answer(dialog =>
                     {
                         TextBox name = Ui.Field<TextBox>(dialog, "textName");
-                        foreach (string refused in new[] { "", "a?b", "taken" })
+                        ErrorProvider tip = (ErrorProvider)typeof(ValidationErrorTip).GetField("errorProvider",
+                            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                        string[] refused = { "", "a?b", "taken" };
+                        string[] errors = { "Имя конфигурации не может быть пустым.", "Имя не должно содержать", "Конфигурация с таким именем уже существует!" };
+                        for (int i = 0; i < refused.Length; i++)
                         {
-                            name.Text = refused;
+                            name.Text = refused[i];
                             pressOk(dialog);
                             Assert.Equal(DialogResult.None, dialog.DialogResult);
+                            Assert.StartsWith(errors[i], tip.GetError(name));
                         }
                         name.Text = "wizard";
                         pressOk(dialog);

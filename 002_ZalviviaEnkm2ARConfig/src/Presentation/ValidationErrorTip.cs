@@ -16,8 +16,8 @@ namespace Zalvivia.Enkm2AR.Config.Presentation {
 
         /// <summary>
         /// With left alignment the control is shrunk and shifted right when an error first appears,
-        /// and restored when it is cleared, so the icon fits inside the original bounds. Showing
-        /// the same state twice does nothing.
+        /// and restored when it is cleared, so the icon fits inside the original bounds. Another
+        /// error replaces the one shown, the layout staying as it is.
         /// </summary>
         public static void Show(Control control, string text, bool noBlink, bool leftAlignAdjustLocation) {
 
@@ -55,6 +55,10 @@ namespace Zalvivia.Enkm2AR.Config.Presentation {
                     control.Width -= errorProvider.Icon.Width + errorProvider.GetIconPadding(control);
                     control.Left += errorProvider.Icon.Width + errorProvider.GetIconPadding(control);			    
                 }
+
+                errorProvider.SetError(control, text);
+            }
+            else if (!String.IsNullOrEmpty(text)) {
 
                 errorProvider.SetError(control, text);
             }

@@ -199,7 +199,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Settings
             // BuildEnvironmentView
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.numMaxAttemptsCount);
             this.Controls.Add(this.lblMaxAttemptsCount);
             this.Controls.Add(this.numReadTimeout);

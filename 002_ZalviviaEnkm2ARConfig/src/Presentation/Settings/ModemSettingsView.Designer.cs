@@ -220,7 +220,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Settings
             // ModemSettingsView
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.textFirmwareVersion);
             this.Controls.Add(this.lblFirmwareVersion);
             this.Controls.Add(this.comboSerialBaudrate);

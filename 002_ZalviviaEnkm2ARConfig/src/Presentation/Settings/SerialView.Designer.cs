@@ -229,7 +229,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Settings
 			// SerialView
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.Controls.Add(this.numTimeout);
 			this.Controls.Add(this.lblTimeout);
 			this.Controls.Add(this.comboPort);
