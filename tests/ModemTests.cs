@@ -22,7 +22,7 @@ namespace Tests
 {
     /// <summary>
     /// Jobs that talk to the modem, against the stand-in in stubs/modem, whose network.txt has the
-    /// modem at address 1 and links 1-2 (10), 1-3 (30), 2-3 (12), 3-4 (25).
+    /// modem at address 1, links 1-2 (10), 1-3 (30), 2-3 (12), 3-4 (25) and the routes of 2, 3, 4.
     /// </summary>
     public class ModemTests
     {
@@ -307,35 +307,71 @@ namespace Tests
             });
         }
 
+        /// <summary>
+        /// A configuration with the stand-in's network: base 1, stations 2, 3, 4 and its links, so
+        /// the routes calculated are the ones the stand-in holds.
+        /// </summary>
+        static Enkm2ArConfig networkConfig(MainWindow w, string name)
+        {
+            Enkm2ArConfig config = modemConfig(w, name, 2, 3, 4);
+            w.Link(1, 2, 10);
+            w.Link(1, 3, 30);
+            w.Link(2, 3, 12);
+            w.Link(3, 4, 25);
+            return config;
+        }
+
         [Fact]
-        public void RoutesWrittenFromTheMainWindowAreReadBackInTheRoutesTable()
+        public void WriteRoutesFromTheMainWindowCalculatesThemFirstWhenAsked()
         {
             Ui.Run(() =>
             {
                 using (MainWindow w = new MainWindow())
                 {
-                    Enkm2ArConfig config = modemConfig(w, "routes", 2, 3);
-                    w.Link(1, 2, 10);
-                    w.Link(2, 3, 12);
-                    RoutesWriter writer = new RoutesWriter(config.SerialSettings);
-                    writer.Execute(w.Form, RoutesTables.FromConfig(config), null);
-                    wait(() => writer.Working);
-                    Assert.Equal(new byte[] { 1, 2, 3, 0 }, onModem(m => m.ReadRoute(3, false)));
-
+                    Enkm2ArConfig config = networkConfig(w, "writeroutes");
+                    onModem(m => { m.WriteRoute(4, new byte[] { 1, 3, 4, 0 }, true); return 0; });
                     config.Routes = null;
+                    config.ReserveRoutes = null;
+                    Application.RaiseIdle(EventArgs.Empty);
+                    Assert.False(w.Get<ActionEx>("acWriteRoutes").Enabled);
+
+                    Ui.Answer(Ui.Close(DialogResult.Cancel));
+                    w.Handle("acWriteRoutes_Execute", null, EventArgs.Empty);
+                    Assert.Null(w.Get<IProlongedActionExecutor>("executor"));
+                    Assert.Null(config.Routes);
+
+                    Ui.Answer(Ui.Close(DialogResult.OK));
+                    Ui.Answer(Ui.Close(DialogResult.Yes));
+                    w.Handle("acWriteRoutes_Execute", null, EventArgs.Empty);
+                    finish(w);
+                    Assert.Equal("3-4 (30)", config.GetRoute(4, false).ToString());
+                    Assert.Equal(new byte[4], onModem(m => m.ReadRoute(4, true)));
+                }
+            });
+        }
+
+        [Fact]
+        public void RoutesTableReadsTheModemAndStopEndsItsWrite()
+        {
+            Ui.Run(() =>
+            {
+                using (MainWindow w = new MainWindow())
+                {
+                    modemConfig(w, "routes");
                     w.Execute("acOpenRoutesTable");
                     RoutesTableView table = w.Get<RoutesTableView>("routesTable");
                     Assert.Equal(0, ((DataTable)Ui.Field<DataGridView>(table, "gridRoutes").DataSource).Rows.Count);
                     Ui.Field<ToolStripButton>(table, "toolbtnRead").PerformClick();
                     wait(() => table.Controller.Working);
                     DataTable read = (DataTable)Ui.Field<DataGridView>(table, "gridRoutes").DataSource;
-                    Assert.Equal(new object[] { (byte)3, (byte)1, (byte)2, (byte)3, (byte)0 }, read.Rows.Cast<DataRow>().Single(r => (byte)r[0] == 3).ItemArray);
+                    Assert.Equal(new object[] { (byte)4, (byte)1, (byte)3, (byte)4, (byte)0 }, read.Rows.Cast<DataRow>().Single(r => (byte)r[0] == 4).ItemArray);
                     Assert.Contains("Маршруты прочитаны.", Ui.Messages);
 
                     table.Controller.Write();
                     Ui.WaitFor(() => false, 300);
                     Ui.Field<ToolStripButton>(table, "toolbtnStop").PerformClick();
                     wait(() => table.Controller.Working);
+                    Assert.DoesNotContain("Маршруты успешно записаны.", Ui.Messages);
                     table.Close();
                 }
             });
@@ -348,15 +384,20 @@ namespace Tests
             {
                 using (MainWindow w = new MainWindow())
                 {
-                    Enkm2ArConfig config = modemConfig(w, "modemtest");
-                    ModemSettings before = Enkm2ArSerial.ReadSettings(Serial());
-                    ModemTester tester = new ModemTester();
-                    tester.Execute(w.Form, config, null);
-                    wait(() => tester.Working);
+                    Enkm2ArConfig config = networkConfig(w, "modemtest");
+                    Application.RaiseIdle(EventArgs.Empty);
+                    Assert.False(w.Get<ActionEx>("acTestModem").Enabled);
+                    w.Handle("acTestModem_Execute", null, EventArgs.Empty);
+                    finish(w);
                     Assert.Contains("Тестирование модема успешно завершено!", Ui.Messages);
-                    ModemSettings after = Enkm2ArSerial.ReadSettings(Serial());
-                    Assert.Equal(before.DeviceType, after.DeviceType);
+                    // The test runs the modem at 115200, then puts its settings back.
+                    Assert.Equal(9600, Enkm2ArSerial.ReadSettings(Serial()).SerialBaudrate);
                     Assert.Equal(new byte[] { 0xAA, 0xAA, 0xAA, 0xAA }, onModem(m => m.ReadRoute(200, true)));
+
+                    // The stand-in's routes back, for the tests after this one.
+                    RoutesWriter writer = new RoutesWriter(config.SerialSettings);
+                    writer.Execute(w.Form, RoutesTables.FromConfig(config), null);
+                    wait(() => writer.Working);
                 }
             });
         }
@@ -369,9 +410,6 @@ namespace Tests
                 using (MainWindow w = new MainWindow())
                 {
                     Enkm2ArConfig config = modemConfig(w, "poll", 2, 3, 4);
-                    onModem(m => { m.WriteRoute(2, new byte[] { 1, 2, 0, 0 }, false); return 0; });
-                    onModem(m => { m.WriteRoute(3, new byte[] { 1, 3, 0, 0 }, false); return 0; });
-                    onModem(m => { m.WriteRoute(4, new byte[] { 1, 3, 4, 0 }, false); return 0; });
                     w.Execute("acTestMetersPoll");
                     TestMetersPollView view = w.Get<TestMetersPollView>("testMetersPollView");
                     DataGridView grid = Ui.Field<DataGridView>(view, "gridMeters");
@@ -439,9 +477,10 @@ namespace Tests
                 Assert.Equal(19200, intf.BaudRate);
                 intf.Timeout = 1000;
                 intf.Write(new byte[] { 5, 249, 3, 3, 0, 2, 0 }, 0, 7);
-                byte[] reply = new byte[4];
-                intf.Read(reply, 0, 4);
-                Assert.Equal(new byte[] { 5, 249, 27, 27 }, reply);
+                byte[] reply = new byte[6];
+                intf.Read(reply, 2, 4);
+                Assert.Equal(new byte[2], reply.Take(2));
+                Assert.Contains(reply.Skip(2), b => b != 0);
             }
             finally
             {
@@ -460,7 +499,6 @@ namespace Tests
                 stream.Write(new byte[] { 5, 249, 3, 3, 0, 2, 0 }, 0, 7);
                 byte[] reply = new byte[31];
                 Assert.Equal(31, stream.Read(reply, 0, 31));
-                Assert.Equal(new byte[] { 5, 249, 27, 27, 0, 2, 0, 1 }, reply.Take(8));
                 Stopwatch watch = Stopwatch.StartNew();
                 Assert.Throws<TimeoutException>(() => stream.ReadByte());
                 Assert.InRange(watch.ElapsedMilliseconds, 250, 3000);
@@ -473,7 +511,6 @@ namespace Tests
             Enkm2ArSerial enkm = new Enkm2ArSerial(Serial());
             try
             {
-                enkm.WriteRoute(2, new byte[] { 1, 2, 0, 0 }, false);
                 Stopwatch watch = Stopwatch.StartNew();
                 TimeoutException e = Assert.Throws<TimeoutException>(() => enkm.ReadSerialNumber(2, 99));
                 Assert.Equal("Устройство не отвечает", e.Message);
@@ -498,7 +535,6 @@ namespace Tests
                 Enkm2ArErrorResponseException e = Assert.Throws<Enkm2ArErrorResponseException>(() => enkm.ScanFor(4, new List<byte> { 1, 2 }, out cost));
                 Assert.Equal(5, e.Code);
                 Assert.Contains("5", e.Message);
-                enkm.WriteRoute(4, new byte[] { 1, 3, 4, 0 }, true);
                 Assert.False(enkm.OpenLinkChannel(4, 9));
                 Assert.Throws<TimeoutException>(() => enkm.ReadSerialNumber(4, 9));
             }

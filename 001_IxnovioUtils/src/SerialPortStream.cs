@@ -103,7 +103,7 @@ namespace Ixnovio.Utils {
                         takeAvailable();
                         wait = (start == end);
                     }
-                    if (wait && left <= 0) {
+                    if (wait && DateTime.Now >= deadline) {
                         // Bytes already copied into buffer by this call stay there, but the caller
                         // gets no count for them.
                         throw new TimeoutException();

@@ -54,6 +54,9 @@ class Network:
                 self.links[(a, b)] = self.links[(b, a)] = cost
             elif words[0] == "meter":
                 self.meters[(int(words[1]), int(words[2]))] = (int(words[3]), "badcrc" in words[4:])
+            elif words[0] == "route":
+                hops = [int(w) for w in words[2:]]
+                self.routes[words[1] == "reserve"][hops[0]] = bytes(hops[1:] + [0] * (5 - len(hops)))
 
     @property
     def address(self):
