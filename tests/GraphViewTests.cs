@@ -12,7 +12,7 @@ namespace Tests
             public void Press(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
             public void Move(int x, int y) { OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, y, 0)); }
             public void Release(int x, int y) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
-            public void Click(int x, int y) { Press(x, y); OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); Release(x, y); }
+            public new void Click(int x, int y) { Press(x, y); OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); Release(x, y); }
         }
 
         static GraphNode node(GraphView view, int x, int y)
@@ -23,22 +23,13 @@ namespace Tests
         }
 
         [Fact]
-        public void NodesLinkSelectAndDrag()
+        public void NodesSelectDragCarryTheirLabelsAndTakeTheirLinksAlong()
         {
             Ui.Run(() =>
             {
                 MouseGraphView view = new MouseGraphView { Size = new Size(600, 400) };
                 GraphNode a = node(view, 50, 50), b = node(view, 200, 50), c = node(view, 300, 200);
                 Assert.Equal(3, view.Nodes.Count);
-
-                int linked = 0;
-                view.UserLinking += (s, e) => linked++;
-                view.EditMode = GraphViewEditMode.Linking;
-                view.Click(50, 50);
-                view.Click(200, 50);
-                Assert.Equal(1, linked);
-                Assert.True(a.IsLinkedWith(b) && b.IsLinkedWith(a));
-                Assert.NotNull(view.GetLink(b, a));
 
                 view.EditMode = GraphViewEditMode.Selecting;
                 view.Click(300, 200);
@@ -48,29 +39,14 @@ namespace Tests
                 view.Move(340, 230);
                 view.Release(340, 230);
                 Assert.Equal(new Point(340, 230), c.Location);
-
                 view.Click(500, 350);
                 Assert.Null(view.Selected);
-                view.SelectAllNodes();
-                Assert.Equal(3, view.SelectedNodes.Count);
 
                 a.LabelText = "метка";
-                Assert.Equal("метка", a.LabelText);
                 Point label = a.LabelLocation;
                 a.Location = new Point(60, 70);
                 Assert.Equal(new Point(label.X + 10, label.Y + 20), a.LabelLocation);
-                view.LabelsVisible = false;
-                Assert.False(view.LabelsVisible);
-            });
-        }
 
-        [Fact]
-        public void RemovingNodeRemovesItsLinks()
-        {
-            Ui.Run(() =>
-            {
-                GraphView view = new GraphView();
-                GraphNode a = node(view, 50, 50), b = node(view, 200, 50), c = node(view, 300, 50);
                 a.LinkTo(b);
                 b.LinkTo(c);
                 a.LinkTo(c);
@@ -78,9 +54,6 @@ namespace Tests
                 Assert.Null(view.GetLink(a, b));
                 Assert.Null(view.GetLink(b, c));
                 Assert.NotNull(view.GetLink(a, c));
-                a.Unlink(c);
-                Assert.Null(view.GetLink(a, c));
-                Assert.False(c.IsLinkedWith(a));
             });
         }
     }

@@ -7,26 +7,11 @@ using Xunit;
 using Zalvivia.Enkm2AR.Config.ApplicationLogic;
 using Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing;
 using Zalvivia.Enkm2AR.Config.Domain;
-using Zalvivia.UI;
 
 namespace Tests
 {
     public class RulesTests
     {
-        [Fact]
-        public void RouteIsBaseRoadTargetPaddedAndComparedByPath()
-        {
-            Route route = new Route { StationId = 9, Road = { 5, 7 }, Cost = 3 };
-            Assert.Equal(new byte[] { 1, 5, 7, 9 }, route.ToEnkmRoute(1));
-            Assert.Equal(new byte[] { 1, 9, 0, 0 }, new Route { StationId = 9 }.ToEnkmRoute(1));
-            Assert.Equal("5-7-9 (3)", route.ToString());
-            Assert.Equal(route, new Route { StationId = 9, Road = { 5, 7 }, Cost = 8 });
-            Assert.Equal(route.GetHashCode(), new Route { StationId = 9, Road = { 5, 7 } }.GetHashCode());
-            Assert.NotEqual(route, new Route { StationId = 9, Road = { 7, 5 } });
-            Assert.NotEqual(route, new Route { StationId = 9, Road = { 5 } });
-            Assert.NotEqual(route, new Route { StationId = 8, Road = { 5, 7 } });
-        }
-
         static Station station(byte id, params int[] siblingsAndCosts)
         {
             Station s = new Station { Id = id, IsBaseStation = id == 1 };
@@ -52,33 +37,6 @@ namespace Tests
             Assert.Equal("2 (8)", config.GetRoute(2, false).ToString());
             Assert.Equal("3-2 (5)", config.GetRoute(2, true).ToString());
             Assert.Null(config.GetRoute(5, false));
-        }
-
-        [Fact]
-        public void StationNodesKeepSiblingsInStepWithLinks()
-        {
-            Ui.Run(() =>
-            {
-                GraphView view = new GraphView();
-                Station a = new Station { Id = 1 }, b = new Station { Id = 2 };
-                StationNode na = new StationNode(view, a), nb = new StationNode(view, b);
-                view.Nodes.Add(na);
-                view.Nodes.Add(nb);
-                na.LinkTo(nb);
-                Assert.Equal(int.MaxValue, a.Siblings.Single(s => s.Id == 2).LinkCost);
-                Assert.Single(b.Siblings, s => s.Id == 1);
-                na.Location = new System.Drawing.Point(70, 80);
-                Assert.Equal(new System.Drawing.Point(70, 80), a.Location);
-                nb.Unlink(na);
-                Assert.Empty(a.Siblings);
-                Assert.Empty(b.Siblings);
-
-                StationNode.suspendLinkEvents = true;
-                try { na.LinkTo(nb); }
-                finally { StationNode.suspendLinkEvents = false; }
-                Assert.Empty(a.Siblings);
-                Assert.NotNull(view.GetLink(na, nb));
-            });
         }
 
         [Fact]

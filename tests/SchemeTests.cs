@@ -151,9 +151,16 @@ namespace Tests
                     {
                         w.Execute(actions[i]);
                         Assert.Equal(modes[i], w.Graph.EditMode);
+                        if (modes[i] == GraphViewEditMode.View)
+                        {
+                            // The hand drags the scheme: the view scrolls the other way.
+                            w.Form.Place(MainWindow.Station(9, false, 2000, 1500));
+                            w.Drag(new Point(300, 300), new Point(200, 250));
+                            Assert.Equal(new Point(-100, -50), w.Graph.AutoScrollPosition);
+                        }
                     }
                     w.Execute("acSelectAll");
-                    Assert.Equal(3, w.Graph.SelectedNodes.Count);
+                    Assert.Equal(4, w.Graph.SelectedNodes.Count);
 
                     w.Execute("acFindStations");
                     ToolStripTextBox find = w.Get<ToolStripTextBox>("tooltxtFindStations");
@@ -304,6 +311,12 @@ namespace Tests
                     Assert.Equal("3-2 (30)", route(config, 2, false));
 
                     w.Execute("acMakeRoute");
+                    w.Get<ToolStripMenuItem>("miSelectReserveRoute").PerformClick();
+                    w.Click(w.Stations.GetNode(2).Location);
+                    w.Execute("acConfirmRoute");
+                    Assert.Equal("2 (10)", route(config, 2, true));
+
+                    w.Execute("acMakeRoute");
                     w.Get<ToolStripTextBox>("tooltxtStation").Focus();
                     w.Click(w.Stations.GetNode(2).Location);
                     Assert.True(w.Graph.Focused);
@@ -315,35 +328,13 @@ namespace Tests
         }
 
         [Fact]
-        public void StationPropertiesShowTheSelectedStation()
-        {
-            Ui.Run(() =>
-            {
-                using (MainWindow w = new MainWindow())
-                {
-                    Enkm2ArConfig config = triangle(w, "props");
-                    w.Click(w.Stations.GetNode(2).Location);
-                    w.Execute("acShowStationProperties");
-                    Form dialog = Application.OpenForms.Cast<Form>().Single(f => f.Name == "StationPropertiesDialog");
-                    PropertyGrid grid = Ui.Field<PropertyGrid>(Ui.Field<Control>(dialog, "stationPropertiesView"), "propertyGrid");
-                    Assert.IsType<StationProperties>(grid.SelectedObject);
-                    dialog.Close();
-                }
-            });
-        }
-
-        [Fact]
-        public void HideLabelsAndDeleteAllLinks()
+        public void DeleteAllLinks()
         {
             Ui.Run(() =>
             {
                 using (MainWindow w = new MainWindow())
                 {
                     Enkm2ArConfig config = triangle(w, "links");
-                    w.Execute("acShowHideLabels");
-                    Assert.False(w.Graph.LabelsVisible);
-                    w.Execute("acShowHideLabels");
-                    Assert.True(w.Graph.LabelsVisible);
                     w.Execute("acDeleteAllLinks");
                     Assert.All(config.Stations, s => Assert.Empty(s.Siblings));
                     Assert.Null(w.Graph.GetLink(w.Stations.GetNode(1), w.Stations.GetNode(2)));

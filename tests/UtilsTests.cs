@@ -26,7 +26,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ESLogWritesEscapedEntries()
+        public void ESLogWritesEscapedEntriesAndTrimsToWholeOnes()
         {
             string file = Path.GetTempFileName();
             ESLog log = new ESLog { LogFileName = file };
@@ -41,13 +41,9 @@ namespace Tests
             Assert.StartsWith("<NOTFY|", lines[1]);
             Assert.Throws<ArgumentOutOfRangeException>(() => log.TruncLevel = 101);
             Assert.Throws<ESLog.ESLogException>(() => new ESLog { LogFileName = "" }.AddError("x"));
-        }
 
-        [Fact]
-        public void ESLogTrimsToWholeEntries()
-        {
-            string file = Path.GetTempFileName();
-            ESLog log = new ESLog { LogFileName = file, MaxSize = 1, TruncLevel = 50 };
+            file = Path.GetTempFileName();
+            log = new ESLog { LogFileName = file, MaxSize = 1, TruncLevel = 50 };
             for (int i = 0; i < 40; i++)
                 log.AddNotification("entry " + i + " <x>");
             string text = File.ReadAllText(file);
