@@ -79,7 +79,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Routing
 			this.tooldropbtnRouteType.Image = ((System.Drawing.Image)(resources.GetObject("tooldropbtnRouteType.Image")));
 			this.tooldropbtnRouteType.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.tooldropbtnRouteType.Name = "tooldropbtnRouteType";
-			this.tooldropbtnRouteType.Size = new System.Drawing.Size(70, 22);
+			this.tooldropbtnRouteType.Size = new System.Drawing.Size(95, 22);
 			this.tooldropbtnRouteType.Text = "Таблица";
 			// 
 			// miMain
