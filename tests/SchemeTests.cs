@@ -343,12 +343,12 @@ namespace Tests
             });
         }
 
-        /// <summary>A configuration whose background is a 64x48 picture, chosen as the user does.</summary>
+        /// <summary>A configuration whose background is a 64x48 palette picture (GIF), chosen as the user does.</summary>
         static Enkm2ArConfig withBackground(MainWindow w, string name)
         {
             Enkm2ArConfig config = w.NewConfig(name, MainWindow.Station(1, true, 400, 300));
-            string source = Path.Combine(Path.GetTempPath(), "plan.png");
-            new Bitmap(64, 48).Save(source, System.Drawing.Imaging.ImageFormat.Png);
+            string source = Path.Combine(Path.GetTempPath(), "plan.gif");
+            new Bitmap(64, 48).Save(source, System.Drawing.Imaging.ImageFormat.Gif);
             Ui.Answer(Ui.PickFile(source));
             w.Execute("acSelectBackground");
             return config;
@@ -362,8 +362,8 @@ namespace Tests
                 using (MainWindow w = new MainWindow())
                 {
                     Enkm2ArConfig config = withBackground(w, "background");
-                    Assert.Equal("plan.png", config.Background.ImagePath);
-                    Assert.True(File.Exists(Path.Combine(Path.Combine(Application.StartupPath, "img"), "plan.png")));
+                    Assert.Equal("plan.gif", config.Background.ImagePath);
+                    Assert.True(File.Exists(Path.Combine(Path.Combine(Application.StartupPath, "img"), "plan.gif")));
                     w.Execute("acEditBackground");
                     Assert.True(w.Graph.BackgroundEdit);
                     w.Drag(new Point(20, 20), new Point(60, 50));

@@ -655,7 +655,7 @@ namespace Zalvivia.UI
 		public void Initialize(Image image, Point location, int width, int height, Rectangle clipRectangle, int brightness)
 		{
 			this.image = image;
-			brightenImg = image.Clone() as Image;
+			brightenImg = new Bitmap(image);
 			this.location = location;
 			this.width = width;
 			this.height = height;
@@ -835,10 +835,11 @@ namespace Zalvivia.UI
 
 			set
 			{
-				// Brightens a fresh clone of the original each time, so the value is absolute and
-				// repeated changes do not add up.
+				// Brightens a fresh copy of the original each time, so the value is absolute and
+				// repeated changes do not add up. The copy has 32 bits per pixel, as Mono's GDI+ does
+				// not lock a palette picture (GIF, indexed PNG) as 24 bits; Windows' converts it.
 				brightness = value;
-				brightenImg = image.Clone() as Image;
+				brightenImg = new Bitmap(image);
 				brighten(brightenImg as Bitmap, brightness);
 				updateEdge();
 				OnBrightnessChanged();
