@@ -171,7 +171,7 @@ namespace Ixnovio.Utils
 		{
             if (!this._enabled)
 				return;
-            if (this._logFileName.Length == 0)
+            if (string.IsNullOrEmpty(this._logFileName))
                 throw new ESLogException("Не присвоен путь к файлу журнала.");
 			uint nFileSize=0;
             // Mutex ownership is released in finally; a timeout skips writing without an

@@ -64,14 +64,14 @@ namespace Ixnovio.Utils {
 
             // критическая секция
             for (int i = 0; i < size; ++i) {
-                readBuf[end++] = buf[i];
-                if (end >= readBuf.Length) {
-                    end = 0;
-                }
                 // Writing stops one slot before start, so the ring holds at most 4095 bytes;
                 // the rest of this chunk is dropped.
                 if ((end + 1) % readBuf.Length == start) {
                     break;
+                }
+                readBuf[end++] = buf[i];
+                if (end >= readBuf.Length) {
+                    end = 0;
                 }
             }
             receiveEvent.Set();
@@ -129,6 +129,14 @@ namespace Ixnovio.Utils {
 
         public override void Flush() {
 
+        }
+
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                port.DataReceived -= new SerialDataReceivedEventHandler(port_DataReceived);
+                receiveEvent.Close();
+            }
+            base.Dispose(disposing);
         }
 
         public override long Length {
