@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Ixnovio.InterfacesBase;
 using Ixnovio.Utils;
@@ -475,12 +476,21 @@ namespace Tests
                 intf.BaudRate = 19200;
                 Assert.True(intf.Connected);
                 Assert.Equal(19200, intf.BaudRate);
-                intf.Timeout = 1000;
-                intf.Write(new byte[] { 5, 249, 3, 3, 0, 2, 0 }, 0, 7);
                 byte[] reply = new byte[6];
+                Task<Exception> idle = Task.Run(() => Record.Exception(() => intf.Read(reply, 0, 1)));
+                Assert.True(idle.Wait(5000));
+                Assert.IsType<TimeoutException>(idle.Result);
+                intf.Timeout = 1000;
+                byte[] request = { 5, 249, 3, 3, 0, 2, 0 };
+                intf.Write(request, 0, 7);
                 intf.Read(reply, 2, 4);
                 Assert.Equal(new byte[2], reply.Take(2));
                 Assert.Contains(reply.Skip(2), b => b != 0);
+                // the rest of this reply is in, the next is yet to come: the read waits for it
+                intf.Write(request, 0, 7);
+                byte[] both = new byte[27 + 31];
+                intf.Read(both, 0, both.Length);
+                Assert.Equal(reply.Skip(2), both.Skip(27).Take(4));
             }
             finally
             {

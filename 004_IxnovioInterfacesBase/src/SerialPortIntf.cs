@@ -35,6 +35,7 @@ namespace Ixnovio.InterfacesBase
             serialPort.Parity = DEFAULT_PARITY;
             serialPort.DataBits = DEFAULT_DATA_BITS;
             serialPort.StopBits = DEFAULT_STOP_BITS;
+            serialPort.ReadTimeout = timeout;
         }
 
         public virtual void Open()
@@ -130,8 +131,8 @@ namespace Ixnovio.InterfacesBase
 
             set
             {
-                // Only this setter copies the value to the port. Until it is called, the port
-                // keeps the SerialPort default read timeout, whatever the field holds.
+                // The constructor gives the port the default read timeout; this setter copies a
+                // new value to it.
                 serialPort.ReadTimeout = value;
                 timeout = value;
             }
@@ -187,7 +188,11 @@ namespace Ixnovio.InterfacesBase
         public virtual void Read(byte[] buffer, int offset, int count)
         {
             // Relies on the port being open and configured by Open before any read or write.
-            serialPort.BaseStream.Read(buffer, offset, count);
+            // The base stream returns what has arrived, so it is read until count bytes are in.
+            for (int done = 0; done < count; )
+            {
+                done += serialPort.BaseStream.Read(buffer, offset + done, count - done);
+            }
         }
 
         public virtual void Write(byte[] buffer, int offset, int count)
