@@ -241,6 +241,25 @@ namespace Tests
                     Assert.Equal(4, three.Settings.LinkChannel);
                     Assert.Equal(TransmitterPowerTuple.All[1].Key, three.Settings.TransmitterPowerKey);
                     Assert.Equal(0, new RemoteSettingsManager(config).Read(2).LinkChannel);
+                    // what Update reads is what Set writes, not the station's older copy
+                    three.Settings.ReadTimeout = 2000;
+                    Ui.WaitFor(() => false, 100); // the dialog is seen closed before it opens again
+                    Ui.Answer(view =>
+                    {
+                        Ui.Field<Button>(view, "btnUpdate").PerformClick();
+                        controller.Set();
+                        view.Close();
+                    });
+                    controller.Activate(three);
+                    Assert.Equal(1000, new RemoteSettingsManager(config).Read(3).ReadTimeout);
+                    // a station never read shows the defaults, not the last one's settings
+                    Ui.WaitFor(() => false, 100);
+                    Ui.Answer(view =>
+                    {
+                        Assert.Equal(1, Ui.Field<NumericUpDown>(view, "numLinkChannel").Value);
+                        view.Close();
+                    });
+                    controller.Activate(config.Stations.Single(s => s.Id == 2));
                 }
             });
         }
@@ -418,6 +437,11 @@ namespace Tests
                         typeof(DataGridViewCellValidatingEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { 2, 0, "0" }, null);
                     typeof(TestMetersPollView).GetMethod("gridMeters_CellValidating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { grid, zero });
                     Assert.True(zero.Cancel);
+                    ToolStripTextBox timeout = Ui.Field<ToolStripTextBox>(view, "tooltxtTimeout");
+                    timeout.Text = "3000000000";
+                    System.ComponentModel.CancelEventArgs tooLong = new System.ComponentModel.CancelEventArgs();
+                    typeof(TestMetersPollView).GetMethod("tooltxtTimeout_Validating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { timeout, tooLong });
+                    Assert.True(tooLong.Cancel);
                     DataTable meters = (DataTable)grid.DataSource;
                     byte[] addresses = { 5, 7, 9 };
                     for (int i = 0; i < 3; i++)

@@ -211,17 +211,17 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 
 
 		/// <summary>
-		/// Skips any bytes until 5 is followed directly by 249; a 5 followed by something else
-		/// consumes both bytes.
+		/// Skips any bytes until 5 is followed directly by 249.
 		/// </summary>
 		private void waitForStartSequence()
 		{
-			byte b;
+			byte prev, b = 0;
 			do
 			{
+				prev = b;
 				b = (byte) stream.ReadByte();
 			}
-			while(!(b == 5 && stream.ReadByte() == 249));
+			while(!(prev == 5 && b == 249));
 		}
 
 		/// <summary>

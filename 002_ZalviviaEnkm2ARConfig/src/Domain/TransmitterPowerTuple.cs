@@ -37,7 +37,7 @@ namespace Zalvivia.Enkm2AR.Config.Domain
 		public readonly int Value;
 
 		/// <summary>
-		/// Each entry pairs a byte code with the value shown in milliwatts; the codes are not
+		/// Each entry pairs a byte code with the value shown in dBm; the codes are not
 		/// ordered by power, so never derive one from the other arithmetically.
 		/// </summary>
 		public static readonly TransmitterPowerTuple[] All = new TransmitterPowerTuple[]
@@ -87,7 +87,7 @@ namespace Zalvivia.Enkm2AR.Config.Domain
 
 		public override string ToString()
 		{
-			return string.Format("{0} мВт", Value);
+			return string.Format("{0} дБм", Value);
 		}
 	}
 

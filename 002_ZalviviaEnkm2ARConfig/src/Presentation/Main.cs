@@ -1311,8 +1311,8 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             try
             {
                 // If the background image file cannot be read (IOException), or has an unsupported
-                // format (GDI+ reports that as OutOfMemoryException), the error is swallowed. The
-                // switch still completes, with no background change made here.
+                // format (GDI+ reports that as OutOfMemoryException), the switch still completes,
+                // with no background shown.
                 if (configsMan.Selected.Background.ImagePath != null)
                 {
                     graphModemNet.Background.Initialize(
@@ -1330,9 +1330,11 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             }
             catch (System.IO.IOException)
             {
+                graphModemNet.Background.Image = null;
             }
             catch (OutOfMemoryException)
             {
+                graphModemNet.Background.Image = null;
             }
             // Every switch leaves editing enabled and background editing closed, whatever state
             // the previous configuration left.

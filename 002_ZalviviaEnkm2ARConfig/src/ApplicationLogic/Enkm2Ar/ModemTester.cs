@@ -24,6 +24,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
 			try
 			{
 				ModemSettings initialSettings = null;
+				bool speedChanged = false;
 				enkm = new Enkm2ArSerial(config.SerialSettings);
 				try
 				{
@@ -34,6 +35,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
 					newSettings.DeviceType = DeviceType.Concentrator;
 					setExecState("Запись настроек...");
 					enkm.WriteSettings(newSettings);
+					speedChanged = true;
 					setExecState("Ожидание модема...");
 					// Gives the modem time to apply the new settings before the port speed is
 					// changed to match them.
@@ -57,11 +59,18 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
 					if (initialSettings != null)
 					{
 						enkm = new Enkm2ArSerial(config.SerialSettings);
-						// The modem was left at 115200 by the test, so the restore connection must
-						// talk at that speed.
-						enkm.BaudRate = 115200;
-						enkm.WriteSettings(initialSettings);
-						enkm.Close();
+						try
+						{
+							// Once the new settings were written, the modem is at 115200, so the
+							// restore connection must talk at that speed.
+							if (speedChanged)
+								enkm.BaudRate = 115200;
+							enkm.WriteSettings(initialSettings);
+						}
+						finally
+						{
+							enkm.Close();
+						}
 					}
 				}
 			}

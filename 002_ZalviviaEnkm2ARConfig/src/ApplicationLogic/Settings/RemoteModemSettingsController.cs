@@ -36,6 +36,8 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Settings
 			// A copy is edited, so the station keeps its settings until Set is called.
 			if (station.Settings != null)
 				settings = station.Settings.Clone();
+			else
+				settings = new ModemSettings() { LinkChannel = 1, ReadTimeout = 1000 };
 			view.SetSettings(settings);
 			view.ShowView();
 		}
@@ -43,7 +45,8 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Settings
 		public void Update()
 		{
 			ModemSettings s = remoteSettingsMan.Read(station.Id);
-			// The station keeps its own copy, while the view edits s.
+			// The station keeps its own copy, while the view edits s, which Set writes.
+			settings = s;
 			station.Settings = s.Clone();
 			view.SetSettings(s);
 		}

@@ -114,6 +114,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Routing
             // tooltxtTimeout
             // 
             this.tooltxtTimeout.Name = "tooltxtTimeout";
+            this.tooltxtTimeout.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
             this.tooltxtTimeout.Size = new System.Drawing.Size(60, 25);
             this.tooltxtTimeout.Text = "1000";
             this.tooltxtTimeout.Validating += new System.ComponentModel.CancelEventHandler(this.tooltxtTimeout_Validating);

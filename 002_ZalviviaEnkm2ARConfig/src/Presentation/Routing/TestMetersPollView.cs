@@ -189,9 +189,10 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Routing
         {
             try
             {
-                // Only checks that the text parses as a uint. An empty string fails as a format
-                // error, a negative number as an overflow, and "0" is accepted.
-                uint to = uint.Parse(tooltxtTimeout.Text);
+                // Only checks that the text parses as a uint that fits PollTimeout's int. An empty
+                // string fails as a format error, a negative or too large number as an overflow,
+                // and "0" is accepted.
+                int to = checked((int)uint.Parse(tooltxtTimeout.Text));
             }
             catch(FormatException)
             {
