@@ -56,5 +56,34 @@ namespace Tests
                 Assert.NotNull(view.GetLink(a, c));
             });
         }
+
+        [Fact]
+        public void LinkMadeByHandIsReportedAndHitAlongItsWholeLength()
+        {
+            Ui.Run(() =>
+            {
+                MouseGraphView view = new MouseGraphView { Size = new Size(600, 400) };
+                GraphNode a = node(view, 450, 100), b = node(view, 250, 100);
+                GraphLink reported = null;
+                view.UserLinking += (sender, e) => reported = e.Link;
+                view.EditMode = GraphViewEditMode.Linking;
+                view.Click(450, 100);
+                view.Move(250, 95);
+                view.Click(250, 95);
+                GraphLink ab = view.GetLink(a, b);
+                Assert.Same(ab, reported);
+
+                // a link pointing straight left is hit at its middle; selected, its label turns bold
+                view.EditMode = GraphViewEditMode.Selecting;
+                ab.LabelText = "1234567";
+                LabelItem label = Ui.Field<LabelItem>(ab, "itmLabel");
+                int regular = label.Edge.Width;
+                view.Click(350, 100);
+                Assert.True(ab.Selected);
+                Assert.True(label.Edge.Width > regular);
+                ab.AllowSelect = false;
+                Assert.False(ab.Selected);
+            });
+        }
     }
 }

@@ -374,6 +374,11 @@ namespace Tests
                     // The cut takes the dashed frame's edge, 2 pixels of pen wider on each side.
                     Assert.Equal(new Rectangle(8, 8, 34, 24), config.Background.ClipRect);
                     Assert.Equal(new Point(48, 38), config.Background.Location);
+                    // a cut with no area picked ends cutting, so the next drag moves the picture
+                    w.Execute("acCutBackground");
+                    w.Execute("acCutBackground");
+                    w.Drag(new Point(60, 50), new Point(70, 60));
+                    Assert.Equal(new Point(58, 48), config.Background.Location);
                     w.Execute("acBrightenBackground");
                     Form brightness = w.Get<Form>("brightnessScroller");
                     ((Zalvivia.Enkm2AR.Config.Presentation.BrightnessScroller)brightness).Value = 40;
@@ -383,7 +388,7 @@ namespace Tests
                     Assert.Null(w.Graph.Background.Image);
                     Assert.False(brightness.Visible);
                     w.Configs.Select("background");
-                    Assert.Equal(new Point(48, 38), w.Graph.Background.Location);
+                    Assert.Equal(new Point(58, 48), w.Graph.Background.Location);
                     Assert.Equal(40, w.Graph.Background.Brightness);
                     // a configuration whose picture file is gone shows none
                     other.Background.ImagePath = "gone.gif";

@@ -81,6 +81,7 @@ namespace Zalvivia.UI
                 location = selFrame.Edge.Location;
                 width = selFrame.Edge.Width;
                 height = selFrame.Edge.Height;
+                selFrame.Pen.Dispose();
                 selFrame = null;
                 updateEdge();
                 return;
@@ -93,6 +94,7 @@ namespace Zalvivia.UI
             {
                 // Cancelling drops the rectangle but leaves cutting on, so the next drag starts a
                 // new crop.
+                selFrame.Pen.Dispose();
                 selFrame = null;
                 updateEdge();
                 return;

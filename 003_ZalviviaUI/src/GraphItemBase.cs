@@ -208,9 +208,9 @@ namespace Zalvivia.UI
 			get { return allowSelect; }
 			set
 			{
-				allowSelect = value;
-				if (!allowSelect && selected)
+				if (!value && selected)
 					Selected = false;
+				allowSelect = value;
 			}
 		}
 
@@ -636,6 +636,8 @@ namespace Zalvivia.UI
 				image = value;
 				// The working copy starts unbrightened, which matches the brightness of 0 set by
 				// ResetAdjustment.
+				if (brightenImg != null)
+					brightenImg.Dispose();
 				brightenImg = image == null ? null : image.Clone() as Image;
 				ResetAdjustment();
 				updateEdge();
@@ -655,6 +657,8 @@ namespace Zalvivia.UI
 		public void Initialize(Image image, Point location, int width, int height, Rectangle clipRectangle, int brightness)
 		{
 			this.image = image;
+			if (brightenImg != null)
+				brightenImg.Dispose();
 			brightenImg = new Bitmap(image);
 			this.location = location;
 			this.width = width;
@@ -752,6 +756,7 @@ namespace Zalvivia.UI
 			// the frame handlers without being ignored. Those handlers only write the values just
 			// taken.
 			cutting = false;
+			frame.Cutting = false;
 
 			System.Drawing.Rectangle r = System.Drawing.Rectangle.Intersect(
 				this.getEdge(),
@@ -839,6 +844,8 @@ namespace Zalvivia.UI
 				// repeated changes do not add up. The copy has 32 bits per pixel, as Mono's GDI+ does
 				// not lock a palette picture (GIF, indexed PNG) as 24 bits; Windows' converts it.
 				brightness = value;
+				if (brightenImg != null)
+					brightenImg.Dispose();
 				brightenImg = new Bitmap(image);
 				brighten(brightenImg as Bitmap, brightness);
 				updateEdge();

@@ -89,7 +89,8 @@ namespace Zalvivia.UI
 			}
 			dc.DrawLine(pen, p1, p2);
 			if (selected)
-				dc.DrawPath(dashedPen, getFrameRect());
+				using (GraphicsPath frame = getFrameRect())
+					dc.DrawPath(dashedPen, frame);
 		}
 
 		public GraphNode Node1
@@ -146,25 +147,21 @@ namespace Zalvivia.UI
 			int x2 = p2.X;
 			int y2 = p2.Y;
 
-			int sgn = 1;
-			if (x1 > x2)
-				sgn = -1;
-
 			// The frame is built as a horizontal box starting at p1, then rotated by the line
 			// angle about p1.
 			double a = Math.Atan2(y2 - y1, x2 - x1);
 			double sa = Math.Sin(a);
 
-			// Line length from dy/sin(a); for a horizontal line sin is 0, so dx is used. For
-			// p1=(0,0), p2=(30,40): a≈53.13°, w=40/0.8=50.
-			int w = sa == 0 ? (x2 - x1) : (int)Math.Round((y2 - y1) / Math.Sin(a), MidpointRounding.AwayFromZero);
+			// Line length from dy/sin(a); for a horizontal line sin is 0 (or, pointing left, nearly
+			// 0), so |dx| is used. For p1=(0,0), p2=(30,40): a≈53.13°, w=40/0.8=50.
+			int w = Math.Abs(sa) < 1e-9 ? Math.Abs(x2 - x1) : (int)Math.Round((y2 - y1) / Math.Sin(a), MidpointRounding.AwayFromZero);
 
 			GraphicsPath path = new GraphicsPath();
 
-			int x11 = x1 - sgn * frameOffset;
+			int x11 = x1 - frameOffset;
 			int y11 = y1 - frameOffset;
 			int y22 = y1 + frameOffset;
-			int x22 = x1 + w + sgn * frameOffset;
+			int x22 = x1 + w + frameOffset;
 
 			path.AddLines(new Point[] 
 			{ 
@@ -175,9 +172,11 @@ namespace Zalvivia.UI
 				new Point(x11, y11) 
 			});
 
-			Matrix matrix = new Matrix();
-			matrix.RotateAt((float)(a * 180 / Math.PI), new PointF(x1, y1));
-			path.Transform(matrix);
+			using (Matrix matrix = new Matrix())
+			{
+				matrix.RotateAt((float)(a * 180 / Math.PI), new PointF(x1, y1));
+				path.Transform(matrix);
+			}
 
 			return path;
 		}
@@ -302,7 +301,8 @@ namespace Zalvivia.UI
         
         public override bool HitTest(Point p)
         {
-            return getFrameRect().IsVisible(p);
+            using (GraphicsPath frame = getFrameRect())
+                return frame.IsVisible(p);
         }
         
         public Pen Pen

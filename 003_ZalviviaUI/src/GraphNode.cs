@@ -131,11 +131,12 @@ namespace Zalvivia.UI {
             dc.DrawImage(image,
                          new Rectangle(location.X - image.Width/2, r.Y, image.Width, image.Height),
                          0, 0, image.Width, image.Height, GraphicsUnit.Pixel, ia);
+            ia.Dispose();
             SizeF tsize = dc.MeasureString(text, font);
             Size isize = new Size((int)Math.Ceiling(tsize.Width), (int)Math.Ceiling(tsize.Height));
             // The caption is centred on location and its bottom sits 3 pixels below the node
             // rectangle's bottom.
-            dc.DrawString(text, font, new SolidBrush(Color.Blue),
+            dc.DrawString(text, font, Brushes.Blue,
                           location.X - isize.Width / 2, r.Bottom - isize.Height + 3);
             // Выделение - рисуем маркеры            
             if (selected) {

@@ -443,6 +443,8 @@ namespace Zalvivia.UI {
                 // Hovering over another node snaps the phantom link to it and highlights it.
                 // Moving off removes that highlight and makes the link follow the pointer again.
                 if (node != null && node != phantomLink.Node1) {
+                    if (phantomLink.Node2 != null && phantomLink.Node2 != node)
+                        phantomLink.Node2.Selected = false;
                     phantomLink.LinkTo(node);
                     node.Selected = true;
                 } else {
@@ -549,7 +551,7 @@ namespace Zalvivia.UI {
                     if (!phantomLink.Node1.IsLinkedWith(node)) {
                         phantomLink.Node1.LinkTo(node);
                         if (UserLinking != null)
-                            UserLinking(this, new UserLinkingEventArgs(phantomLink));
+                            UserLinking(this, new UserLinkingEventArgs(GetLink(phantomLink.Node1, node)));
                     }
                     // The target was highlighted while hovering; that highlight is cleared once
                     // the link is done.

@@ -7,7 +7,7 @@ namespace Zalvivia.UI
 {
 	/// <summary>
 	/// Text item centred on its location; the text size is measured lazily and cached until Text
-	/// changes.
+	/// or Font changes.
 	/// </summary>
 	public class LabelItem : DraggableItem
 	{
@@ -36,8 +36,7 @@ namespace Zalvivia.UI
 				if (text == value)
 					return;
 				text = value;
-				// Forces re-measuring; a Font change alone does not set this flag, so the cached
-				// size stays until the text changes.
+				// Forces re-measuring, as a Font change does.
 				measuringNeeded = true;
 				updateEdge();
             }
@@ -54,6 +53,7 @@ namespace Zalvivia.UI
 				if (font == value)
 					return;
 				font = value;
+				measuringNeeded = true;
 				updateEdge();
 			}
 		}
@@ -75,8 +75,8 @@ namespace Zalvivia.UI
 		public override void Draw(System.Drawing.Graphics dc)
 		{
 			Rectangle r = getDrawRectangle();
-			Brush brush = new SolidBrush(color);
-			dc.DrawString(text, font, brush, r.X, r.Y);
+			using (Brush brush = new SolidBrush(color))
+				dc.DrawString(text, font, brush, r.X, r.Y);
 			if (selected)
 				dc.DrawRectangle(framePen, getEdge());
 		}
