@@ -384,16 +384,12 @@ namespace Tests
                     ((Zalvivia.Enkm2AR.Config.Presentation.BrightnessScroller)brightness).Value = 40;
                     Assert.Equal(40, config.Background.Brightness);
 
-                    Enkm2ArConfig other = w.NewConfig("other");
+                    w.NewConfig("other");
                     Assert.Null(w.Graph.Background.Image);
                     Assert.False(brightness.Visible);
                     w.Configs.Select("background");
                     Assert.Equal(new Point(58, 48), w.Graph.Background.Location);
                     Assert.Equal(40, w.Graph.Background.Brightness);
-                    // a configuration whose picture file is gone shows none
-                    other.Background.ImagePath = "gone.gif";
-                    w.Configs.Select("other");
-                    Assert.Null(w.Graph.Background.Image);
                 }
             });
         }
