@@ -11,9 +11,10 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Settings
 		private Station station;
 		private RemoteSettingsManager remoteSettingsMan;
 		/// <summary>
-		/// Defaults shown for a station that has not yet had settings read.
+		/// The settings the view shows and Set writes; Activate gives a station that has not yet
+		/// had settings read the defaults.
 		/// </summary>
-		private ModemSettings settings = new ModemSettings() { LinkChannel = 1, ReadTimeout = 1000 };
+		private ModemSettings settings;
 
 		public RemoteModemSettingsController(IRemoteModemSettingsView view,
 				SerialSettings serialSettings, Enkm2ArConfig config)
