@@ -26,14 +26,13 @@ namespace Ixnovio.Utils
             OnUpdate();
         }
 
-        private ActionUpdateEventHandler _updateEventHandler;
         protected virtual void OnUpdate()
         {
             // Each update starts from defaults: visible, disabled and unchecked; without an Update
             // handler the items become disabled.
             ActionUpdateEventArgs args = new ActionUpdateEventArgs();
-            if (_updateEventHandler != null)
-                _updateEventHandler(this, args);
+            if (Update != null)
+                Update(this, args);
             this.Visible = args.Visible;
             this.Enabled = args.Enabled;
             this.Checked = args.Checked;
@@ -63,66 +62,19 @@ namespace Ixnovio.Utils
         /// <summary>
         /// Обработчик события обновления состояния действия
         /// </summary>
-        public event ActionUpdateEventHandler Update
-        {
-            // The compare-exchange loop retries until no other thread changed the delegate between
-            // reading and storing it.
-            add
-            {
-                ActionUpdateEventHandler oldHandler;
-                ActionUpdateEventHandler newHandler;
-                do
-                {
-                    oldHandler = _updateEventHandler;
-                    newHandler = (ActionUpdateEventHandler)Delegate.Combine(oldHandler, value);
-                } while (oldHandler != System.Threading.Interlocked.CompareExchange<ActionUpdateEventHandler>(ref _updateEventHandler, newHandler, oldHandler));
-            }
-            remove
-            {
-                ActionUpdateEventHandler oldHandler;
-                ActionUpdateEventHandler newHandler;
-                do
-                {
-                    oldHandler = _updateEventHandler;
-                    newHandler = (ActionUpdateEventHandler)Delegate.Remove(oldHandler, value);
-                } while (oldHandler != System.Threading.Interlocked.CompareExchange<ActionUpdateEventHandler>(ref _updateEventHandler, newHandler, oldHandler));
-            }
-        } // Update
+        public event ActionUpdateEventHandler Update;
 
-        private EventHandler _executeEventHandler;
         protected virtual void OnExecute()
         {
             // The handler is read into the call directly; a concurrent remove between check and
             // call can still raise a NullReferenceException.
-            if (_executeEventHandler != null)
-                _executeEventHandler(this, new EventArgs());
+            if (Execute != null)
+                Execute(this, new EventArgs());
         }
         /// <summary>
         /// Обработчик события выполнения действия пользователем
         /// </summary>
-        public event EventHandler Execute
-        {
-            add
-            { 
-                EventHandler oldHandler;
-                EventHandler newHandler;
-                do
-                {
-                    oldHandler = _executeEventHandler;
-                    newHandler = (EventHandler)Delegate.Combine(oldHandler, value);
-                } while (oldHandler != System.Threading.Interlocked.CompareExchange<EventHandler>(ref _executeEventHandler, newHandler, oldHandler));
-            }
-            remove
-            { 
-                EventHandler oldHandler;
-                EventHandler newHandler;
-                do
-                {
-                    oldHandler = _executeEventHandler;
-                    newHandler = (EventHandler)Delegate.Remove(oldHandler, value);
-                } while (oldHandler != System.Threading.Interlocked.CompareExchange<EventHandler>(ref _executeEventHandler, newHandler, oldHandler));
-            }
-        } // Execute
+        public event EventHandler Execute;
 
         /// <summary>
         /// Выполняем действие.

@@ -47,8 +47,7 @@ namespace Ixnovio.Utils
 		{
 			if (UTCTimeMark)
 			{
-				DateTime utcNow = DateTime.UtcNow;
-				return utcNow.ToString(ESLog.DateTimeFormat);
+				return DateTime.UtcNow.ToString(ESLog.DateTimeFormat);
 			}
 			else
 			{
@@ -60,11 +59,10 @@ namespace Ixnovio.Utils
 		{
 			StringBuilder sb = new StringBuilder(strMsg);
 			char chEscape;
-			string escapeSymbols = EscapeSymbols;
 
-			for (int i=0; i<escapeSymbols.Length; i++)
+			for (int i=0; i<EscapeSymbols.Length; i++)
 			{
-				chEscape = escapeSymbols[i];
+				chEscape = EscapeSymbols[i];
 				// The backslash is first in the list, so it is doubled before the other symbols
 				// gain their backslash and those are not escaped twice.
 				sb.Replace(chEscape.ToString(), "\\" + chEscape);
@@ -82,13 +80,13 @@ namespace Ixnovio.Utils
                 byte[] chBuf;
                 using (FileStream fsIn = new FileStream(this._logFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
 				{
-                    long dwDellBytes = this._maxSize * 1024 - this._maxSize * 1024 * this._truncLevel/100;
-					fsIn.Seek(-dwDellBytes, System.IO.SeekOrigin.End);
+                    long dwKeepBytes = this._maxSize * 1024 - this._maxSize * 1024 * this._truncLevel/100;
+					fsIn.Seek(-dwKeepBytes, System.IO.SeekOrigin.End);
 					bool fFoundEntry = false;
 					int i1 = fsIn.ReadByte();
 					long dwSavePos = fsIn.Position;
 					char ch1;
-					char ch2 = new char();
+					char ch2;
 					// Scans forward from the cut point for an unescaped '<' so the kept tail
 					// starts at the beginning of an entry.
 					while (i1 >= 0 && fFoundEntry == false)

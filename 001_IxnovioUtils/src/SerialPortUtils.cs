@@ -41,11 +41,9 @@ namespace Ixnovio.Utils
         {
             // Values are boxed ints so they can be put straight into combo box or list box item
             // collections.
-            object[] objs = new object[] {100, 110, 200, 300, 600, 1200, 2400, 4800,
-                                          9600, 19200, 28800, 38400, 56000, 115200, 
-                                          128000, 256000};
-
-            return objs;
+            return new object[] {100, 110, 200, 300, 600, 1200, 2400, 4800,
+                                 9600, 19200, 28800, 38400, 56000, 115200, 
+                                 128000, 256000};
         }
     }
 }

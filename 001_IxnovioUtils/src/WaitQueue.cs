@@ -68,7 +68,7 @@ namespace Ixnovio.Utils
         {
             if (objects == null)
             {
-                throw new System.ArgumentNullException("objects");
+                throw new ArgumentNullException("objects");
             }
 
             lock (this)
