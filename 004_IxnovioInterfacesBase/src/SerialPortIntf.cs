@@ -13,9 +13,9 @@ namespace Ixnovio.InterfacesBase
         public static readonly int DEFAULT_TIMEOUT = 3000;
         public static readonly string DEFAULT_PORT_NAME = "COM1";
         public static readonly int DEFAULT_BAUD_RATE = 9600;
-        public static readonly Parity DEFAULT_PARITY = System.IO.Ports.Parity.None;
+        public static readonly Parity DEFAULT_PARITY = Parity.None;
         public static readonly int DEFAULT_DATA_BITS = 8;
-        public static readonly System.IO.Ports.StopBits DEFAULT_STOP_BITS = System.IO.Ports.StopBits.One;
+        public static readonly StopBits DEFAULT_STOP_BITS = StopBits.One;
 
         public static readonly string MSG_ALREADY_CONNECTED = "Already connected.";
 
@@ -154,7 +154,7 @@ namespace Ixnovio.InterfacesBase
             }
         }
 
-        public System.IO.Ports.StopBits StopBits
+        public StopBits StopBits
         {
             get
             {
@@ -167,7 +167,7 @@ namespace Ixnovio.InterfacesBase
             }
         }
 
-        public System.IO.Ports.Parity Parity
+        public Parity Parity
         {
             get
             {
