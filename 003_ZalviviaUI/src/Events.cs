@@ -11,15 +11,12 @@ namespace Zalvivia.UI
 		}
 	}
 
-	/// <summary>
-	/// Arguments naming a node despite the field name Link.
-	/// </summary>
 	public class NodeLinkedEventArgs : EventArgs
 	{
-		public GraphNode Link;
-		public NodeLinkedEventArgs(GraphNode link)
+		public GraphNode Node;
+		public NodeLinkedEventArgs(GraphNode node)
 		{
-			Link = link;
+			Node = node;
 		}
 	}
 }

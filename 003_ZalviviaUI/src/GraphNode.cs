@@ -51,16 +51,16 @@ namespace Zalvivia.UI {
 
         public event NodeLinkedEventHandler Linked;
 
-        protected virtual void OnLinked(GraphNode link) {
+        protected virtual void OnLinked(GraphNode node) {
             if(Linked != null)
-                Linked(this, new NodeLinkedEventArgs(link));
+                Linked(this, new NodeLinkedEventArgs(node));
         }
         
         public event NodeLinkedEventHandler Unlinked;
 
-        protected virtual void OnUnlinked(GraphNode link) {
+        protected virtual void OnUnlinked(GraphNode node) {
             if(Unlinked != null)
-                Unlinked(this, new NodeLinkedEventArgs(link));
+                Unlinked(this, new NodeLinkedEventArgs(node));
         }
 
         private Image image;
@@ -100,7 +100,7 @@ namespace Zalvivia.UI {
         /// <param name="location">Расположение центра графической компоненты</param>
         /// <param name="image">Картинка узла</param>
         public GraphNode(Point location, Image image) {
-            // Assigned to the field, so no size is computed here; getDrawRectange fills nodeSize
+            // Assigned to the field, so no size is computed here; getDrawRectangle fills nodeSize
             // lazily on first use.
             this.image = image;
             Location = location;
@@ -121,7 +121,7 @@ namespace Zalvivia.UI {
         }
 
         public override void Draw(Graphics dc) {
-            Rectangle r = getDrawRectange();
+            Rectangle r = getDrawRectangle();
             ImageAttributes ia = new ImageAttributes();
             // White pixels are keyed out, so pure white in the image draws as transparent.
             ia.SetColorKey(Color.White, Color.White);
@@ -208,13 +208,13 @@ namespace Zalvivia.UI {
         }
 
         protected override Rectangle getEdge() {
-            Rectangle res = getDrawRectange();
+            Rectangle res = getDrawRectangle();
             // Если выделен, то прибавим еще
-            if(selected) res = inlfateEdgeToMarkers(res);
+            if(selected) res = inflateEdgeToMarkers(res);
             return res;
         }
 
-        protected virtual Rectangle getDrawRectange() {
+        protected virtual Rectangle getDrawRectangle() {
             // An empty size means it has not been computed yet, which happens after the
             // constructor.
             if(nodeSize.IsEmpty)
@@ -230,7 +230,7 @@ namespace Zalvivia.UI {
         /// </summary>
         /// <param name="r">Прямоугольник</param>
         /// <returns></returns>
-        private Rectangle inlfateEdgeToMarkers(Rectangle r) {
+        private Rectangle inflateEdgeToMarkers(Rectangle r) {
             // Grows by markerHeight on every side, e.g. 50x45 becomes 58x53.
             Rectangle res = r;
             res.X -= markerHeight;

@@ -129,15 +129,15 @@ namespace Zalvivia.UI {
         }
         void Node_Unlinked(GraphNode sender, NodeLinkedEventArgs e) {
             foreach (GraphLink link in links) {
-                if (link.Node1 == sender && link.Node2 == e.Link ||
-                    link.Node1 == e.Link && link.Node2 == sender) {
+                if (link.Node1 == sender && link.Node2 == e.Node ||
+                    link.Node1 == e.Node && link.Node2 == sender) {
                     links.Remove(link);
                     break;
                 }
             }
         }
         void Node_Linked(GraphNode sender, NodeLinkedEventArgs e) {
-            GraphLink link = new GraphLink(sender, e.Link);
+            GraphLink link = new GraphLink(sender, e.Node);
             links.Add(link);
         }
         void invalidateItem(GraphItemBase item) {

@@ -124,7 +124,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
             base.Draw(dc);
             if (showWarning)
             {
-                Rectangle r = getDrawRectange();
+                Rectangle r = getDrawRectangle();
                 dc.DrawIcon(SystemIcons.Warning, new Rectangle(r.Right - 16, r.Top, 16, 16));
             }
         }

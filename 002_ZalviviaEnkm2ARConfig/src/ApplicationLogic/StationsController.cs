@@ -68,7 +68,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
         private void node_Unlinked(GraphNode sender, NodeLinkedEventArgs e)
         {
             // Both senders are cast to StationNode, so a link to any other node type throws here.
-            removeAllRoutesVia(((StationNode)sender).Station.Id, ((StationNode)e.Link).Station.Id);
+            removeAllRoutesVia(((StationNode)sender).Station.Id, ((StationNode)e.Node).Station.Id);
             // Routes through the broken link are removed first, so the router can lay new paths
             // for those stations while keeping the others.
             CalculateRoutes(false);
