@@ -139,7 +139,7 @@ namespace Zalvivia.UI
 
 		#endregion
 
-		#region Grpahics
+		#region Graphics
 
 		/// <summary>
 		/// Returns null when no handler is attached or when the handler leaves Dc unset.
@@ -149,7 +149,6 @@ namespace Zalvivia.UI
 			if (GraphicsNeeded != null)
 			{
 				GraphicsNeededEventArgs e = new GraphicsNeededEventArgs();
-				e.Dc = null;
 
 				GraphicsNeeded(this, e);
 
@@ -758,7 +757,7 @@ namespace Zalvivia.UI
 			cutting = false;
 			frame.Cutting = false;
 
-			System.Drawing.Rectangle r = System.Drawing.Rectangle.Intersect(
+			Rectangle r = Rectangle.Intersect(
 				this.getEdge(),
 				new Rectangle(frame.Location.X, frame.Location.Y, frame.Width, frame.Height));
 
@@ -769,8 +768,8 @@ namespace Zalvivia.UI
 
 			// get a new clipRect
 
-			float widthRatio = (float)clipRect.Width / (float)width;
-			float heightRatio = (float)clipRect.Height / (float)height;
+			float widthRatio = (float)clipRect.Width / width;
+			float heightRatio = (float)clipRect.Height / height;
 
 			Rectangle newClipRect = new Rectangle(
 				(int)(clipRect.Left + (r.Left - this.location.X) * widthRatio),
@@ -871,11 +870,11 @@ namespace Zalvivia.UI
 			BitmapData data = b.LockBits(
 				new Rectangle(0, 0, b.Width, b.Height),
 				ImageLockMode.ReadWrite,
-			   System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			   PixelFormat.Format24bppRgb);
 
 			int stride = data.Stride;
 
-			System.IntPtr Scan0 = data.Scan0; // The address of the first pixel data in the bitmap.
+			IntPtr Scan0 = data.Scan0; // The address of the first pixel data in the bitmap.
 			// Rows are padded to the stride, so the padding bytes after each row are skipped. For
 			// example, a width of 5 gives 15 data bytes; with a stride of 16 the offset is 1.
 			int changeOffset = stride - b.Width * 3;

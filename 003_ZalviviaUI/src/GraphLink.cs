@@ -80,7 +80,7 @@ namespace Zalvivia.UI
 				itmLabel.Location = getLabelLocation();
 		}
             
-		public override void Draw(System.Drawing.Graphics dc)
+		public override void Draw(Graphics dc)
 		{
 			if (isPhantom)
 			{

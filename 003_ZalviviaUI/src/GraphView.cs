@@ -71,9 +71,8 @@ namespace Zalvivia.UI {
                     // Subitems join the main list too, so they are hit-tested, painted and counted
                     // in the scroll size like any other item; each one raises its own Added event
                     // in turn.
-                    var items = ((ICompositeItem)item).Subitems;
-                    foreach (var i in items)
-                        this.items.Add(i);
+                    foreach (var i in ((ICompositeItem)item).Subitems)
+                        items.Add(i);
                 }
             } else if (e.Action == GraphItemListAction.Removed) {
                 if (item is SelectableItem)
@@ -95,9 +94,8 @@ namespace Zalvivia.UI {
                 }
                 if (item is ICompositeItem) {
                     ((ICompositeItem)item).SubitemsChanged -= new EventHandler<GraphItemListChangedEventArgs>(GraphView_SubitemsChanged);
-                    var items = ((ICompositeItem)item).Subitems;
-                    foreach (var i in items)
-                        this.items.Remove(i);
+                    foreach (var i in ((ICompositeItem)item).Subitems)
+                        items.Remove(i);
                 }
                 // Only items still flagged as selected are in selectedItems, so an unselected item
                 // is not searched for.
@@ -141,13 +139,8 @@ namespace Zalvivia.UI {
             links.Add(link);
         }
         void invalidateItem(GraphItemBase item) {
-            translateRectFromGlobalToPage(item.Edge);
-            bool refresh = false;
             adjustScrollSize();
-            if (refresh)
-                this.Invalidate();
-            else
-                this.Invalidate(translateRectFromGlobalToView(item.Edge));
+            this.Invalidate(translateRectFromGlobalToView(item.Edge));
         }
         /// <summary>
         /// The scrollable size covers the background and every item's far corner, in page
@@ -272,8 +265,7 @@ namespace Zalvivia.UI {
             }
         }
         public GraphNode GetNodeAt(int x, int y) {
-            GraphItemBase item = GetItemAt(x, y);
-            return item as GraphNode;
+            return GetItemAt(x, y) as GraphNode;
         }
         public GraphItemBase GetItemAt(int x, int y) {
             Point p = Translate(new Point(x, y));

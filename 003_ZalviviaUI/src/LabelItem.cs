@@ -72,7 +72,7 @@ namespace Zalvivia.UI
 				OnInvalidateNeeded(getEdge());
 			}
 		}
-		public override void Draw(System.Drawing.Graphics dc)
+		public override void Draw(Graphics dc)
 		{
 			Rectangle r = getDrawRectangle();
 			using (Brush brush = new SolidBrush(color))
