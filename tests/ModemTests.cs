@@ -201,8 +201,8 @@ namespace Tests
                         Assert.False(Ui.Field<Button>(dialog, "btnWrite").Enabled);
                         Ui.Field<Button>(dialog, "btnRead").PerformClick();
                         EnkmSettingsController controller = Ui.Field<EnkmSettingsController>(dialog, "controller");
-                        Assert.Equal(123456u, controller.ModmSettings.Serial);
-                        controller.ModmSettings.LinkChannel = 6;
+                        Assert.Equal(123456u, controller.ModemSettings.Serial);
+                        controller.ModemSettings.LinkChannel = 6;
                         Assert.True(controller.Write());
                         dialog.Close();
                     });

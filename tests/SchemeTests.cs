@@ -190,15 +190,15 @@ namespace Tests
                     Assert.Equal("2", id.Text);
 
                     id.Text = "3";
-                    w.Handle("station_KeyUp", id, new KeyEventArgs(Keys.Enter));
+                    w.Handle("station_KeyDown", id, new KeyEventArgs(Keys.Enter));
                     Assert.Equal(new byte[] { 1, 2, 3 }, config.Stations.Select(s => s.Id));
-                    w.Handle("station_KeyUp", id, new KeyEventArgs(Keys.Escape));
+                    w.Handle("station_KeyDown", id, new KeyEventArgs(Keys.Escape));
                     Assert.Equal("2", id.Text);
 
                     id.Text = "9";
-                    w.Handle("station_KeyUp", id, new KeyEventArgs(Keys.Enter));
+                    w.Handle("station_KeyDown", id, new KeyEventArgs(Keys.Enter));
                     description.Text = "Котельная";
-                    w.Handle("station_KeyUp", description, new KeyEventArgs(Keys.Enter));
+                    w.Handle("station_KeyDown", description, new KeyEventArgs(Keys.Enter));
                     Assert.Equal(new byte[] { 1, 9, 3 }, config.Stations.Select(s => s.Id));
                     Assert.Null(config.Stations[2].Description);
                     Station station = config.Stations[1];

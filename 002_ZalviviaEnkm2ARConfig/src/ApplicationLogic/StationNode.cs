@@ -138,24 +138,24 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
             base.OnLocationChanged();
         }
 
-        protected override void OnLinked(GraphNode link)
+        protected override void OnLinked(GraphNode node)
         {
             if (!suspendLinkEvents)
             {
-                addSibling(station, ((StationNode)link).Station);
-                addSibling(((StationNode)link).Station, station);
+                addSibling(station, ((StationNode)node).Station);
+                addSibling(((StationNode)node).Station, station);
             }
-            base.OnLinked(link);
+            base.OnLinked(node);
         }
 
-        protected override void OnUnlinked(GraphNode link)
+        protected override void OnUnlinked(GraphNode node)
         {
             if (!suspendLinkEvents)
             {
-                station.Siblings.RemoveAll(s => s.Id == ((StationNode)link).Station.Id);
-                ((StationNode)link).Station.Siblings.RemoveAll(s => s.Id == station.Id);
+                station.Siblings.RemoveAll(s => s.Id == ((StationNode)node).Station.Id);
+                ((StationNode)node).Station.Siblings.RemoveAll(s => s.Id == station.Id);
             }
-            base.OnUnlinked(link);
+            base.OnUnlinked(node);
         }
 
         private static void addSibling(Station s, Station sibling)

@@ -31,7 +31,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
         private void initialize()
         {
             view.Nodes.ListChanged += new EventHandler<GraphItemListChangedEventArgs>(Nodes_ListChanged);
-            view.SelectedNodes.ListChanged += new EventHandler<GraphItemListChangedEventArgs>(SelectedNodes_GraphNodeListChanged);
+            view.SelectedNodes.ListChanged += new EventHandler<GraphItemListChangedEventArgs>(SelectedNodes_ListChanged);
         }
 
         private void Nodes_ListChanged(object sender, GraphItemListChangedEventArgs e)
@@ -126,7 +126,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
             }
         }
 
-        private void SelectedNodes_GraphNodeListChanged(object sender, GraphItemListChangedEventArgs e)
+        private void SelectedNodes_ListChanged(object sender, GraphItemListChangedEventArgs e)
         {
             OnSelectedChanged();
         }

@@ -896,7 +896,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             this.tooltxtStationId.Name = "tooltxtStationId";
             this.tooltxtStationId.ReadOnly = true;
             this.tooltxtStationId.Size = new System.Drawing.Size(50, 25);
-            this.tooltxtStationId.KeyDown += new System.Windows.Forms.KeyEventHandler(this.station_KeyUp);
+            this.tooltxtStationId.KeyDown += new System.Windows.Forms.KeyEventHandler(this.station_KeyDown);
             this.tooltxtStationId.Validating += new System.ComponentModel.CancelEventHandler(this.tooltxtStationId_Validating);
             this.tooltxtStationId.Validated += new System.EventHandler(this.station_Validated);
             // 
@@ -911,7 +911,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             this.tooltxtStation.Name = "tooltxtStation";
             this.tooltxtStation.ReadOnly = true;
             this.tooltxtStation.Size = new System.Drawing.Size(100, 25);
-            this.tooltxtStation.KeyDown += new System.Windows.Forms.KeyEventHandler(this.station_KeyUp);
+            this.tooltxtStation.KeyDown += new System.Windows.Forms.KeyEventHandler(this.station_KeyDown);
             this.tooltxtStation.Validating += new System.ComponentModel.CancelEventHandler(this.tooltxtStation_Validating);
             // 
             // toollblFindStations

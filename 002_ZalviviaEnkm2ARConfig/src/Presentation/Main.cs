@@ -66,7 +66,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             metersPollController = new TestMetersPollController(testMetersPollView, stationsController);
             
             // события графического представления
-            graphModemNet.SelectedNodes.ListChanging += new EventHandler<UI.GraphItemListChangingEventArgs>(SelectedNodes_GraphNodeListChanging);
+            graphModemNet.SelectedNodes.ListChanging += new EventHandler<UI.GraphItemListChangingEventArgs>(SelectedNodes_ListChanging);
             graphModemNet.UserLinking += new EventHandler<UI.UserLinkingEventArgs>(graphModemNet_UserLinking);
             graphModemNet.Background.LocationChanged += new EventHandler(Background_LocationChanged);
             graphModemNet.Background.SizeChanged += new EventHandler(Background_SizeChanged);
@@ -705,9 +705,9 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
                     new RemoteModemSettingsDialog(), configsMan.Selected.SerialSettings, configsMan.Selected);
                 ctrl.Activate(stationController.Station);
             }
-            catch (Domain.Enkm2ArConfigException e2)
+            catch (Domain.Enkm2ArConfigException ex)
             {
-                MessageBox.Show(e2.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -866,7 +866,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         /// validation. This keeps invalid Id or description text from being left behind on a
         /// station that is no longer shown.
         /// </summary>
-        private void SelectedNodes_GraphNodeListChanging(object sender, UI.GraphItemListChangingEventArgs e)
+        private void SelectedNodes_ListChanging(object sender, UI.GraphItemListChangingEventArgs e)
         {
             // check input controls for validation
             e.Cancel = stationController.Station != null && !stationController.Validate();
@@ -1275,10 +1275,10 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
                     }
                     metersPollController.Add(dlg.Station);
                 }
-                catch (Domain.Enkm2ArConfigException eex)
+                catch (Domain.Enkm2ArConfigException ex)
                 {
                     MessageBox.Show(
-                        eex.Message,
+                        ex.Message,
                         Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -1638,11 +1638,10 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         }
 
         /// <summary>
-        /// This handler is wired to KeyDown on both station text boxes. Enter forces validation of
-        /// the children. Escape puts back the values the controller remembered when the station was
+        /// Wired to both station text boxes. Enter forces validation of the children. Escape puts back the values the controller remembered when the station was
         /// bound.
         /// </summary>
-        private void station_KeyUp(object sender, KeyEventArgs e)
+        private void station_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {

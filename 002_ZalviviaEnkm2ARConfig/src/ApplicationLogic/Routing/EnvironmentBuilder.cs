@@ -44,7 +44,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
         {
         }
         Enkm2ArConfig config;
-        Zalvivia.Enkm2AR.Config.ApplicationLogic.Arrangement.StationsArranger arranger;
+        StationsArranger arranger;
         Station baseStation;
         /// <summary>
         /// Ids already known or discovered. buildAround skips ids found here, so each station is
@@ -67,7 +67,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
                 this.setError("В конфигурации отсутствует базовая станция.");
                 return;
             }
-            this.arranger = this.getArrander(config.BuildEnvironmentSettings.ArrangementMode);
+            this.arranger = this.getArranger(config.BuildEnvironmentSettings.ArrangementMode);
             // setup Enkm object
             try
             {
@@ -235,7 +235,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
 
         private Station scanForPseudo(List<byte> route, Station scanAround, byte id, out int linkCost)
 		{
-            System.Threading.Thread.Sleep(10);
+            Thread.Sleep(10);
             float distance = this.getDistanceBetween(map[scanAround.Id], map[id]);
             if (distance <= radioDistance)
             {
@@ -335,7 +335,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
 		/// <summary>
 		/// Any mode other than Tree falls back to the radial layout.
 		/// </summary>
-		private StationsArranger getArrander(ArrangementModeEnum arrangementMode) {
+		private StationsArranger getArranger(ArrangementModeEnum arrangementMode) {
 			switch(arrangementMode) {
 				case ArrangementModeEnum.Tree:
 					return new TreeArranger(this.view as IStationsView, this.baseStation);

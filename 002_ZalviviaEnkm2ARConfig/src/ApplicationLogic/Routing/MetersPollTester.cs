@@ -90,15 +90,12 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
 		class TestReport
 		{
 			public byte StationId;
-			/// <summary>
-			/// The field name is spelled with three c's; the view reads it by this name.
-			/// </summary>
-			public bool Succcess;
+			public bool Success;
 			public string SerialNumber;
 			public TestReport(byte stationId, bool success, string serialNumber)
 			{
 				this.StationId = stationId;
-				this.Succcess = success;
+				this.Success = success;
 				this.SerialNumber = serialNumber;
 			}
 		}
@@ -110,7 +107,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
 			if (userState is TestReport)
 			{
 				TestReport t = (TestReport)userState;
-				((ITestMetersPollActionView)this.view).ReportTest(t.StationId, t.Succcess, t.SerialNumber);
+				((ITestMetersPollActionView)this.view).ReportTest(t.StationId, t.Success, t.SerialNumber);
 			}
 			else
 			{

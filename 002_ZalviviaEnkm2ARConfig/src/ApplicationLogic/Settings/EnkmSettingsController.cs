@@ -21,14 +21,14 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Settings
 			serialView.comboPort.Items.AddRange(SerialPortUtils.GetExistingPorts());
 			new BaudrateControlManager(serialView.comboBaudrate, 2400, 115200);
 			modemController = new ModemSettingsController(modemView);
-			ModmSettings = ModemSettings.Default;
+			ModemSettings = ModemSettings.Default;
 			ComPortSettings = SerialSettings.Default;
 		}
 
 		/// <summary>
 		/// Настройки модема, показанные на странице модема.
 		/// </summary>
-		public ModemSettings ModmSettings
+		public ModemSettings ModemSettings
 		{
 			get { return modemController.Settings; }
 			set { modemController.Settings = value; }
@@ -72,7 +72,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Settings
 		/// </summary>
 		public bool Read()
 		{
-			return perform(delegate { ModmSettings = Enkm2ArSerial.ReadSettings(ComPortSettings); });
+			return perform(delegate { ModemSettings = Enkm2ArSerial.ReadSettings(ComPortSettings); });
 		}
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Settings
 		/// </summary>
 		public bool Write()
 		{
-			return perform(delegate { Enkm2ArSerial.WriteSettings(ComPortSettings, ModmSettings); });
+			return perform(delegate { Enkm2ArSerial.WriteSettings(ComPortSettings, ModemSettings); });
 		}
 
 		private bool perform(Action action)

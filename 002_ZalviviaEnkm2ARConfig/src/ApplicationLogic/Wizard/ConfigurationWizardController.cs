@@ -43,7 +43,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Wizard {
             ModemSettingsView modemView = view.GetStepView(ConfigurationWizardStep.ModemSettings) as ModemSettingsView;
             modemView.comboDeviceType.Enabled = false;
             enkmSettingsController = new EnkmSettingsController(nameSerialView.GetSerialView(), modemView);
-            enkmSettingsController.ModmSettings = ModemSettings.Default;
+            enkmSettingsController.ModemSettings = ModemSettings.Default;
             #endregion
 
             #region BuildEnvironment Settings
@@ -89,7 +89,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Wizard {
                     if (!enkmSettingsController.Read())
                         return;
 
-                    enkmSettingsController.ModmSettings.DeviceType = DeviceType.Sputnik;
+                    enkmSettingsController.ModemSettings.DeviceType = DeviceType.Sputnik;
                     break;
 
                 case ConfigurationWizardStep.ModemSettings:
@@ -115,7 +115,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Wizard {
         public void Finish() {
 
             configMan.Selected.SerialSettings = enkmSettingsController.ComPortSettings.Clone();
-            configMan.Selected.Settings = enkmSettingsController.ModmSettings;
+            configMan.Selected.Settings = enkmSettingsController.ModemSettings;
             configMan.Selected.BuildEnvironmentSettings = buildEnvironmentController.Settings;
         }
     }

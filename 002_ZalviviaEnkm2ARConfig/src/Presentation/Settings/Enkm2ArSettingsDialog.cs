@@ -19,8 +19,8 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Settings
         }
         
         public ModemSettings EnkmSettings{
-            get { return controller.ModmSettings; }
-            set {  controller.ModmSettings = value; }
+            get { return controller.ModemSettings; }
+            set {  controller.ModemSettings = value; }
         }
 
         public SerialSettings SerialSettings
