@@ -35,10 +35,8 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic {
         /// </summary>
         public static Route forEachRoute(Enkm2ArConfig config, byte stationId, Object param, Action<byte, Object, Route> action) {
 
-            byte id = stationId;
-
-            Route main = config.GetRoute(id, false);
-            Route reserve = config.GetRoute(id, true);
+            Route main = config.GetRoute(stationId, false);
+            Route reserve = config.GetRoute(stationId, true);
 
             if (main == null && reserve == null)
                 throw new Enkm2ArConfigException("Станции не присвоен маршрут!");
@@ -57,7 +55,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic {
 
                     try {
 
-                        action.Invoke(id, param, route);
+                        action.Invoke(stationId, param, route);
                         return route;
                     }
                     catch (TimeoutException) {

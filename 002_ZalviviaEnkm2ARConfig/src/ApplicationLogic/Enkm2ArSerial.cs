@@ -34,11 +34,11 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			stream = spStream = new SerialPortStream(serialPort);
 			PortName = settings.Port;
 			BaudRate = settings.Baudrate;
-			StopBits = settings.StopBits == 1 ? System.IO.Ports.StopBits.One : System.IO.Ports.StopBits.Two;
+			StopBits = settings.StopBits == 1 ? StopBits.One : StopBits.Two;
 			// Parity is only set when enabled; otherwise the base port keeps whatever parity it
 			// already had.
 			if(settings.Parity)
-				Parity = settings.ParityType == 0 ? System.IO.Ports.Parity.Even : System.IO.Ports.Parity.Odd;
+				Parity = settings.ParityType == ParityTypeEnum.Even ? Parity.Even : Parity.Odd;
 			ServerAddress = 0;
 			Timeout = settings.Timeout;
 			// The port is opened here, so every caller must Close the instance; the static helpers
@@ -348,13 +348,13 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 			// формирование запроса
 			sdata.Address			= settings.Address;
 			sdata.DeviceType		= (byte) settings.DeviceType;
-			sdata.Level				= (byte) settings.Level;
+			sdata.Level				= settings.Level;
 			sdata.SerialBaudrate	= baudrateToEnkm(settings.SerialBaudrate);
 			// Stop bits and parity are taken from the current port, not from settings, so the
 			// modem is configured to match this connection.
 			sdata.StopBits			= StopBits == StopBits.One ? (byte) 0 : (byte) 1;
 			sdata.Parity			= Parity == Parity.None ? (byte) 0 : (byte) 1;
-			sdata.ParityType		= sdata.Parity == 1 ? (byte) (Parity == System.IO.Ports.Parity.Even ? 0 : 1) : (byte) 0;
+			sdata.ParityType		= sdata.Parity == 1 ? (byte) (Parity == Parity.Even ? 0 : 1) : (byte) 0;
 			sdata.RadiolinkBaudrate	= baudrateToEnkm(settings.RadiolinkBaudrate);
 			sdata.LinkChannel		= settings.LinkChannel;
 			sdata.TransmitterPower	= settings.TransmitterPowerKey;
@@ -444,7 +444,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 
 			request.Data	= data;
 
-			EnkmFrame response = new EnkmFrame();
+			EnkmFrame response;
 			performRequest(request, out response);
 		}
 
@@ -459,7 +459,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 
 			request.Data = data;
 
-			EnkmFrame response		= new EnkmFrame();
+			EnkmFrame response;
 			performRequest(request, out response);
 
 			// Throws a null reference if the reply was not a route frame.

@@ -42,9 +42,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic {
         /// </summary>
         public Enkm2ArConfig New(string name) {
 
-            Enkm2ArConfig config = null;
-
-            config = new Enkm2ArConfig();
+            Enkm2ArConfig config = new Enkm2ArConfig();
             configs.Add(name, config);
 
             return config;

@@ -5,7 +5,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 	/// </summary>
 	public interface IView
 	{
-		void Bind(System.Object source, string name);
+		void Bind(object source, string name);
 		void ClearBindings();
 		ControllerBase Controller { get; set; }
 		event ValidateEventHandler Validate;

@@ -759,16 +759,12 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic
 
         private bool matchesExact(string str1, string str2)
         {
-            string lowerStr1 = str1.ToLower();
-            string lowerStr2 = str2.ToLower();
-            return lowerStr1 == lowerStr2;
+            return str1.ToLower() == str2.ToLower();
         }
 
         private bool contains(string str, string substr)
         {
-            string lowerStr = str.ToLower();
-            string lowerSubstr = substr.ToLower();
-            return lowerStr.Contains(lowerSubstr);
+            return str.ToLower().Contains(substr.ToLower());
         }
 
         public void FindStations(string findInput)

@@ -33,8 +33,8 @@ namespace Zalvivia.Enkm2AR.Config.Domain
         /// default after deserialisation.
         /// </summary>
         public ModemSettings Settings = ModemSettings.Default;
-        public SerialSettings SerialSettings = global::Zalvivia.Enkm2AR.Config.Domain.SerialSettings.Default;
-        public BuildEnvironmentSettings BuildEnvironmentSettings = Domain.BuildEnvironmentSettings.Default;
+        public SerialSettings SerialSettings = SerialSettings.Default;
+        public BuildEnvironmentSettings BuildEnvironmentSettings = BuildEnvironmentSettings.Default;
         public List<Station> Stations = new List<Station>();
         public List<Route> Routes = new List<Route>();
         public List<Route> ReserveRoutes = new List<Route>();

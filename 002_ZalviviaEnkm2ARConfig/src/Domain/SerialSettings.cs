@@ -35,7 +35,7 @@ namespace Zalvivia.Enkm2AR.Config.Domain
                 return new SerialSettings
                 {
                     Port = SerialPortIntf.DEFAULT_PORT_NAME,
-                    Baudrate = 9600,
+                    Baudrate = SerialPortIntf.DEFAULT_BAUD_RATE,
                     StopBits = 1,
                     Parity = false,
                     ParityType = ParityTypeEnum.Even,

@@ -15,7 +15,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         {
             // Raised for every change of the track bar, including changes made through the Value
             // setter. The sender is this form.
-            if (_valueChanged != null) _valueChanged(this, EventArgs.Empty);
+            if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
         }
 
         public int Value
@@ -28,11 +28,6 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             }
         }
 
-        private EventHandler _valueChanged;
-        public event EventHandler ValueChanged
-        {
-            add { _valueChanged += value; }
-            remove { _valueChanged -= value; }
-        }
+        public event EventHandler ValueChanged;
     }
 }

@@ -622,7 +622,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
             TestLinkController ctrl = new TestLinkController(
                 stationsController, view, configsMan.Selected, station);
             view.ShowDialog();
-            // An Undefined result means the test produced no verdict, so the previous availability
+            // A NotTested result means the test produced no verdict, so the previous availability
             // flag and warning are kept.
             if (ctrl.Result != TestResult.NotTested)
             {
@@ -1242,7 +1242,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
                 {
                     foreach (UI.GraphNode node in graphModemNet.SelectedNodes)
                     {
-                        metersPollController.Remove(((node as StationNode).Station));
+                        metersPollController.Remove((node as StationNode).Station);
                     }
                 }
                 stationsController.Delete();

@@ -68,7 +68,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
                 return new PollFrameHeader(headerBytes[0]);
 
             // check if packet contains error code
-            if (headerBytes[1] == 0x80)
+            if (headerBytes[1] == (byte)EnkmCommand.Error)
             {
                 return new ErrorResponseHeader();
             }
@@ -190,7 +190,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
 	    	get
 	    	{
 	    		byte[] bytes = new byte[EnkmFrameHeader.Length];
-	    		bytes[1] = 0x80;
+	    		bytes[1] = (byte)EnkmCommand.Error;
 	    		return bytes;
 			}
 	    }

@@ -31,7 +31,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
 	    protected override void write(Stream stream)
 	    {
 	        stream.Write(new byte[] {
-                        (byte)this.Address, 1, 1, 1, 1, 1, 1, 1, 1
+                        this.Address, 1, 1, 1, 1, 1, 1, 1, 1
                     }, 0, 9);
 	    }
 	    protected override void read(Stream stream)
@@ -64,7 +64,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar
 	    protected override void write(Stream stream)
 	    {
 	        stream.Write(new byte[] {
-                        (byte)this.Address, 0x8, 0x0
+                        this.Address, 0x8, 0x0
                     }, 0, 3);
 	    }
 	    protected override void read(Stream stream)

@@ -68,7 +68,7 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Routing
 				setExecState(ex.Message);
 				setError(ex.Message);
 			}
-			catch (Zalvivia.Enkm2AR.Config.ApplicationLogic.Enkm2Ar.Enkm2ArErrorResponseException ex)
+			catch (Enkm2ArErrorResponseException ex)
 			{
 				setExecState(ex.Message);
 				setError(ex.Message);

@@ -23,8 +23,8 @@ namespace Zalvivia.Enkm2AR.Config.ApplicationLogic.Settings
 
         private void initialize()
         {
-            BaudrateControlManager m1 = new BaudrateControlManager(view.comboSerialBaudrate, 4800, 115200);
-            BaudrateControlManager m2 = new BaudrateControlManager(view.comboBaudrate, 2400, 115200);
+            new BaudrateControlManager(view.comboSerialBaudrate, 4800, 115200);
+            new BaudrateControlManager(view.comboBaudrate, 2400, 115200);
             view.comboPower.Items.AddRange(TransmitterPowerTuple.All);
         }
         

@@ -96,7 +96,7 @@ namespace Zalvivia.Enkm2AR.Config.Presentation.Routing
             set { toolbtnReadSerials.Checked = value; }
         }
 
-        public void Bind(System.Data.DataTable source)
+        public void Bind(DataTable source)
         {
             gridMeters.DataSource = source;
             // Rows are shown in ascending station order after each bind.
