@@ -62,7 +62,7 @@ namespace Ixnovio.Utils
             }
 
             listBox.TabStop = false;
-            listBox.MouseClick += new MouseEventHandler(lbValues_MouseClick);
+            listBox.MouseClick += new MouseEventHandler(listBox_MouseClick);
             listBox.Tag = svc;
 
             // Blocks until the drop-down closes, either by a click on an item or by focus leaving
@@ -73,7 +73,7 @@ namespace Ixnovio.Utils
             return listBox.SelectedItem;
         }
 
-        private void lbValues_MouseClick(object sender, MouseEventArgs e)
+        private void listBox_MouseClick(object sender, MouseEventArgs e)
         {
             ListBox listBox = (ListBox)sender;
 
