@@ -1638,8 +1638,8 @@ namespace Zalvivia.Enkm2AR.Config.Presentation
         }
 
         /// <summary>
-        /// Wired to both station text boxes. Enter forces validation of the children. Escape puts back the values the controller remembered when the station was
-        /// bound.
+        /// Wired to both station text boxes. Enter forces validation of the children. Escape puts
+        /// back the values the controller remembered when the station was bound.
         /// </summary>
         private void station_KeyDown(object sender, KeyEventArgs e)
         {
